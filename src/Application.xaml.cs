@@ -22,3 +22,20 @@ namespace ProjetoTcc
         }
     }
 }
+
+namespace ProjetoTcc.My
+{
+    /// <summary>
+    /// Visual Basic's My for a WPF application: the running application.
+    /// </summary>
+    internal static class MyWpfExtension
+    {
+        internal static ProjetoTcc.Application Application
+        {
+            get
+            {
+                return (ProjetoTcc.Application)System.Windows.Application.Current;
+            }
+        }
+    }
+}

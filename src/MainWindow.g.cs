@@ -4,7 +4,7 @@ namespace ProjetoTcc {
     
     
     #line 1 "..\..\MainWindow.xaml"
-    public partial class g : MahApps.Metro.Controls.MetroWindow, System.Windows.Markup.IComponentConnector {
+    public partial class g : MahApps.Metro.Controls.MetroWindow {
         
         
         #line 200 "..\..\MainWindow.xaml"
@@ -522,24 +522,6 @@ namespace ProjetoTcc {
         #line default
         #line hidden
         
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/VigasAlpha;component/mainwindow.xaml", System.UriKind.Relative);
-            
-            #line 1 "..\..\MainWindow.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            
-            #line default
-            #line hidden
-        }
     }
 }
 

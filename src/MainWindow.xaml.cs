@@ -6,7 +6,7 @@ using MahApps.Metro.Controls;
 
 namespace ProjetoTcc
 {
-    public partial class g : MetroWindow, System.Windows.Markup.IComponentConnector
+    public partial class g : MetroWindow
     {
         private void DrawSections()
         {

@@ -1,6 +1,6 @@
 namespace ProjetoTcc
 {
-    public partial class VigaWindow : MahApps.Metro.Controls.MetroWindow
+    public partial class g : MahApps.Metro.Controls.MetroWindow
     {
         /// <summary>
         /// Clamps beam widths so that no span is wider than the supports under it allow. Span i
@@ -389,85 +389,6 @@ namespace ProjetoTcc
             Draw(false);
         }
 
-        private void MainMenuFileOpen_Click(object sender, System.Windows.RoutedEventArgs e)
-        {
-            Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
-            System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            openFileDialog.Title = "Save File";
-            openFileDialog.DefaultExt = ".json";
-            openFileDialog.Filter = "Arquivos JSON (*.json)|*.json";
-            openFileDialog.FileName = FILES[(int)SELECTEDFILE].FILENAME;
-            openFileDialog.ShowDialog();
-            if ((openFileDialog.FileName != ""))
-            {
-                OpenFile(openFileDialog.FileName);
-            }
-        }
-
-        private void MainMenuFileSave_Click(object sender, System.Windows.RoutedEventArgs e)
-        {
-            // A file of type NEWFILE has no path yet, so saving goes through Save As.
-            if ((FILES[(int)SELECTEDFILE].TYPE == NEWFILE))
-            {
-                MainMenuFileSaveAs_Click(sender, e);
-            }
-            else
-            {
-                System.Windows.Controls.MenuItem item = new System.Windows.Controls.MenuItem();
-                item.Header = FILES[(int)SELECTEDFILE].FILENAME;
-                item.Tag = FILES[(int)SELECTEDFILE].FILEPATH;
-                item.Click += MainMenuWindowTab_Item_Click;
-                VigaFiles.Text = FILES[(int)SELECTEDFILE].FILENAME;
-                MainMenuWindow.Items.Add(item);
-                Newtonsoft.Json.JsonSerializerSettings settings = new Newtonsoft.Json.JsonSerializerSettings();
-                settings.Formatting = Newtonsoft.Json.Formatting.Indented;
-                // The whole project object is written as indented JSON over the file at FILEPATH.
-                string json = Newtonsoft.Json.JsonConvert.SerializeObject(FILES[(int)SELECTEDFILE], settings);
-                System.IO.File.Create(FILES[(int)SELECTEDFILE].FILEPATH).Close();
-                System.IO.StreamWriter archive = new System.IO.StreamWriter(FILES[(int)SELECTEDFILE].FILEPATH);
-                archive.Write(json);
-                archive.Flush();
-                archive.Close();
-                // The flag is cleared only after the write, and then the tab header is refreshed
-                // with false.
-                FILES[(int)SELECTEDFILE].UNSAVED = false;
-                ChangeTabheader(FILES[(int)SELECTEDFILE].TABINDEX, false);
-            }
-        }
-
-        private void MainMenuFileSaveAs_Click(object sender, System.Windows.RoutedEventArgs e)
-        {
-            Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
-            System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            saveFileDialog.Title = "Save File";
-            // The file gets the .mbg extension, but its content is the same indented JSON that
-            // Save writes.
-            saveFileDialog.DefaultExt = ".mbg";
-            saveFileDialog.Filter = "Arquivos MBG (*.mbg)|*.mbg";
-            saveFileDialog.FileName = FILES[(int)SELECTEDFILE].FILENAME;
-            saveFileDialog.ShowDialog();
-            if ((saveFileDialog.FileName != ""))
-            {
-                System.Windows.Controls.MenuItem item = new System.Windows.Controls.MenuItem();
-                item.Header = saveFileDialog.SafeFileName;
-                item.Tag = saveFileDialog.FileName;
-                item.Click += MainMenuWindowTab_Item_Click;
-                VigaFiles.Text = saveFileDialog.SafeFileName;
-                MainMenuWindow.Items.Add(item);
-                Newtonsoft.Json.JsonSerializerSettings settings = new Newtonsoft.Json.JsonSerializerSettings();
-                settings.Formatting = Newtonsoft.Json.Formatting.Indented;
-                string json = Newtonsoft.Json.JsonConvert.SerializeObject(FILES[(int)SELECTEDFILE], settings);
-                System.IO.File.Create(saveFileDialog.FileName).Close();
-                System.IO.StreamWriter archive = new System.IO.StreamWriter(saveFileDialog.FileName);
-                archive.Write(json);
-                archive.Flush();
-                archive.Close();
-                FILES[(int)SELECTEDFILE].UNSAVED = false;
-                // Of the two save paths, only Save As adds the file to the recent-files list.
-                AddToRecentFiles(saveFileDialog.FileName);
-            }
-        }
-
         private void AddToRecentFiles(string FileName)
         {
             string aux = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
@@ -631,16 +552,36 @@ namespace ProjetoTcc
             ChangeGridVisibility(2);
         }
 
-        private void MainMenuFileExportClipBoard_Click(object sender, System.Windows.RoutedEventArgs e)
+        /// <summary>
+        /// Copies the canvas to the clipboard as a picture (Type 1); Type 2 also saves it as PNG at
+        /// FileName.
+        /// </summary>
+        private void ExportBitmap(System.Windows.Controls.Canvas Canvas, int Type, string FileName = "")
+        {
+            System.Drawing.Bitmap target_bitmap = CanvasBitmap(Canvas);
+            System.Windows.Clipboard.SetImage(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(target_bitmap.GetHbitmap(), System.IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
+            if ((Type == 2))
+            {
+                target_bitmap.Save(FileName);
+                // Opens the saved picture with the program the system associates with its
+                // extension.
+                System.Diagnostics.Process.Start(FileName);
+            }
+        }
+
+        /// <summary>
+        /// The canvas rendered as a bitmap of its own size.
+        /// </summary>
+        private System.Drawing.Bitmap CanvasBitmap(System.Windows.Controls.Canvas Canvas)
         {
             System.Windows.Point TheSize = new System.Windows.Point();
-            TheSize.X = MainCanvas.ActualWidth;
-            TheSize.Y = MainCanvas.ActualHeight;
+            TheSize.X = Canvas.ActualWidth;
+            TheSize.Y = Canvas.ActualHeight;
             // Renders into a bitmap 4 pixels larger each way, then crops at (4,4) to the canvas
             // size. An 800 x 600 canvas gives an 804 x 604 render, cropped back to 800 x 600. At
             // 96 dpi, one device-independent unit is one pixel.
             System.Windows.Media.Imaging.RenderTargetBitmap render_bmp = new System.Windows.Media.Imaging.RenderTargetBitmap(((int)(System.Math.Round((TheSize.X + 4)))), ((int)(System.Math.Round((TheSize.Y + 4)))), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
-            render_bmp.Render(MainCanvas);
+            render_bmp.Render(Canvas);
             System.Drawing.RectangleF source_rectangle = new System.Drawing.RectangleF(4, 4, ((float)(TheSize.X)), ((float)(TheSize.Y)));
             System.IO.MemoryStream outStream = new System.IO.MemoryStream();
             System.Windows.Media.Imaging.BmpBitmapEncoder enc = new System.Windows.Media.Imaging.BmpBitmapEncoder();
@@ -650,45 +591,95 @@ namespace ProjetoTcc
             enc.Save(outStream);
             System.Drawing.Bitmap bmpbitmap = new System.Drawing.Bitmap(outStream);
             System.Drawing.Bitmap target_bitmap = new System.Drawing.Bitmap(bmpbitmap.Clone(source_rectangle, bmpbitmap.PixelFormat));
-            System.Windows.Clipboard.SetImage(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(target_bitmap.GetHbitmap(), System.IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
+            return target_bitmap;
         }
 
-        private void MainMenuFileExit_Click(object sender, System.Windows.RoutedEventArgs e)
+        /// <summary>
+        /// What File > Exportar writes.
+        /// </summary>
+        private enum ExportType
         {
-            this.Close();
+            CLIPBOARD,
+            DXF,
+            PNG,
+            PDF
         }
 
-        private void MainMenuFileExportPNG_Click(object sender, System.Windows.RoutedEventArgs e)
+        /// <summary>
+        /// Writes the canvas, rendered as ExportBitmap renders it, as a one-page PDF of the same
+        /// size.
+        /// </summary>
+        private void ExportPdf(System.Windows.Controls.Canvas Canvas, string FileName)
         {
-            Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
-            System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            saveFileDialog.Title = "Save File";
-            saveFileDialog.DefaultExt = ".png";
-            saveFileDialog.Filter = "Arquivos PNG (*.png)|*.png";
-            saveFileDialog.FileName = FILES[(int)SELECTEDFILE].FILENAME;
-            saveFileDialog.ShowDialog();
-            if ((saveFileDialog.FileName != ""))
+            System.Drawing.Bitmap bitmap = CanvasBitmap(Canvas);
+            using (System.IO.MemoryStream png = new System.IO.MemoryStream())
+            using (PdfSharp.Pdf.PdfDocument document = new PdfSharp.Pdf.PdfDocument())
             {
-                System.Windows.Point TheSize = new System.Windows.Point();
-                TheSize.X = MainCanvas.ActualWidth;
-                TheSize.Y = MainCanvas.ActualHeight;
-                // Uses the same render and crop as the clipboard export. The image is also placed
-                // on the clipboard before it is written to the file.
-                System.Windows.Media.Imaging.RenderTargetBitmap render_bmp = new System.Windows.Media.Imaging.RenderTargetBitmap(((int)(System.Math.Round((TheSize.X + 4)))), ((int)(System.Math.Round((TheSize.Y + 4)))), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
-                render_bmp.Render(MainCanvas);
-                System.Drawing.RectangleF source_rectangle = new System.Drawing.RectangleF(4, 4, ((float)(TheSize.X)), ((float)(TheSize.Y)));
-                System.IO.MemoryStream outStream = new System.IO.MemoryStream();
-                System.Windows.Media.Imaging.BmpBitmapEncoder enc = new System.Windows.Media.Imaging.BmpBitmapEncoder();
-                enc.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(render_bmp));
-                enc.Save(outStream);
-                System.Drawing.Bitmap bmpbitmap = new System.Drawing.Bitmap(outStream);
-                System.Drawing.Bitmap target_bitmap = new System.Drawing.Bitmap(bmpbitmap.Clone(source_rectangle, bmpbitmap.PixelFormat));
-                System.Windows.Clipboard.SetImage(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(target_bitmap.GetHbitmap(), System.IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
-                target_bitmap.Save(saveFileDialog.FileName);
-                // Opens the saved picture with the program the system associates with its
-                // extension.
-                System.Diagnostics.Process.Start(saveFileDialog.FileName);
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                png.Position = 0;
+                PdfSharp.Pdf.PdfPage page = document.AddPage();
+                // At 96 dpi one pixel is 0.75 point.
+                page.Width = PdfSharp.Drawing.XUnit.FromPoint(bitmap.Width * 0.75);
+                page.Height = PdfSharp.Drawing.XUnit.FromPoint(bitmap.Height * 0.75);
+                using (PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page))
+                using (PdfSharp.Drawing.XImage image = PdfSharp.Drawing.XImage.FromStream(png))
+                {
+                    gfx.DrawImage(image, 0, 0, page.Width.Point, page.Height.Point);
+                }
+                document.Save(FileName);
             }
+        }
+
+        /// <summary>
+        /// Writes the elevation that DrawStrutctureVista draws as LINE entities of an ASCII DXF, in
+        /// the model's centimetres: the beam top at Y 0, column 1's centre at X 0, Y upward.
+        /// </summary>
+        private void DrawInDxf(File Viga, string FileName)
+        {
+            System.Text.StringBuilder dxf = new System.Text.StringBuilder();
+            System.Action<double, double, double, double> line = (x1, y1, x2, y2) =>
+            {
+                dxf.AppendLine("0").AppendLine("LINE").AppendLine("8").AppendLine("0");
+                dxf.AppendLine("10").AppendLine(x1.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                dxf.AppendLine("20").AppendLine(y1.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                dxf.AppendLine("11").AppendLine(x2.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                dxf.AppendLine("21").AppendLine(y2.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            };
+            dxf.AppendLine("0").AppendLine("SECTION").AppendLine("2").AppendLine("ENTITIES");
+            // As on the canvas, the columns end 50 cm (5 drawing units) below the deepest span,
+            // and a continuous column goes on 50 cm above the beam.
+            double baseY = -50;
+            for (short I = 0; I <= Viga.NUMEROAPOIOS; I++)
+            {
+                baseY = System.Math.Min(baseY, -(Viga.VIGAS[I].Altura + 50));
+            }
+            double X = -(Viga.PILARES[1].X / 2d + Viga.VIGAS[0].Comprimento);
+            line(X, 0, X, -Viga.VIGAS[0].Altura);
+            for (short I = 0; I <= Viga.NUMEROAPOIOS; I++)
+            {
+                // Top and bottom edge of span I.
+                line(X, 0, X + Viga.VIGAS[I].Comprimento, 0);
+                line(X, -Viga.VIGAS[I].Altura, X + Viga.VIGAS[I].Comprimento, -Viga.VIGAS[I].Altura);
+                X += Viga.VIGAS[I].Comprimento;
+                if (I == Viga.NUMEROAPOIOS) break;
+                // Column I + 1: its faces under the spans beside it, and above the beam or a cap.
+                Pilar P = Viga.PILARES[I + 1];
+                line(X, -Viga.VIGAS[I].Altura, X, baseY);
+                line(X + P.X, -Viga.VIGAS[I + 1].Altura, X + P.X, baseY);
+                if (P.Cont)
+                {
+                    line(X, 0, X, 50);
+                    line(X + P.X, 0, X + P.X, 50);
+                }
+                else
+                {
+                    line(X, 0, X + P.X, 0);
+                }
+                X += P.X;
+            }
+            line(X, 0, X, -Viga.VIGAS[Viga.NUMEROAPOIOS].Altura);
+            dxf.AppendLine("0").AppendLine("ENDSEC").AppendLine("0").AppendLine("EOF");
+            System.IO.File.WriteAllText(FileName, dxf.ToString());
         }
 
         private void MainMenuDisplayGrid_Click(object sender, System.Windows.RoutedEventArgs e)

@@ -163,7 +163,7 @@ namespace ProjetoTcc {
         /// Closes the selected file. Every later entry moves down one slot so FILES stays packed
         /// from 1 to OPENFILES, then the tab at the last position is hidden.
         /// </summary>
-        private void MainMenuFileClose_Click(object sender, RoutedEventArgs e)
+        private void CloseFile()
         {
             if ((this.OPENFILES != 0))
             {

@@ -6,7 +6,7 @@ using System.Windows.Markup;
 
 namespace ProjetoTcc
 {
-    public partial class g : MetroWindow, IComponentConnector
+    public partial class g : MetroWindow
     {
         private void InverseGlobal()
         {
@@ -647,6 +647,58 @@ namespace ProjetoTcc
             }
             object result = default(object);
             return result;
+        }
+
+        /// <summary>
+        /// Characteristic crack width, in mm, at bar BarNumber of the section (NBR 6118, 17.3.3.2):
+        /// the smaller of w1 and w2, with the steel stress of the cracked section under the
+        /// service moment. Md is the design moment in kN·m; bw, h and d are in cm.
+        /// </summary>
+        private float wFissuracao_Function(float BarDiameter, float fyk, float fck, float Section, float BarNumber, float NumBar, float bw, float h, float d, float Md)
+        {
+            if (BarDiameter == 0f)
+            {
+                BarDiameter = 125f;
+            }
+            BarDiameter /= 100f;
+            double barArea = 3.1415926535897931 * Math.Pow((double)BarDiameter, 2.0) / 4.0;
+            double steelArea = (double)NumBar * barArea;
+            // The concrete around the bar is the box that abcd_Function and Checkabcd_Function
+            // bound.
+            Barra bar = BARRASECTION[(int)Math.Round((double)Section)];
+            int index = (int)Math.Round((double)BarNumber);
+            double ro = barArea / ((double)(bar.b[index] - bar.a[index]) * (double)(bar.c[index] - bar.d[index]));
+            // Service moment in kN·cm.
+            double moment = (double)Math.Abs(Md) / 1.4 * 100.0;
+            // Cracked section (stage II) with alphaE = 15: neutral axis x, inertia and steel
+            // stress, in kN/cm², times 10 for MPa.
+            double alphaE = 15.0;
+            double x = alphaE * steelArea / (double)bw * (-1.0 + Math.Sqrt(1.0 + 2.0 * (double)bw * (double)d / (alphaE * steelArea)));
+            double inertia = (double)bw * Math.Pow(x, 3.0) / 3.0 + alphaE * steelArea * Math.Pow((double)d - x, 2.0);
+            double sigma = alphaE * moment * ((double)d - x) / inertia * 10.0;
+            double eta1;
+            if (fyk == 25f)
+            {
+                eta1 = 1.0;
+            }
+            else
+            {
+                eta1 = 2.25;
+            }
+            double fctm;
+            if (fck <= 50f)
+            {
+                fctm = 0.3 * Math.Pow((double)fck, 2.0 / 3.0);
+            }
+            else
+            {
+                fctm = 2.12 * Math.Log(1.0 + 0.11 * (double)fck);
+            }
+            // The diameter in mm and Es = 210000 MPa.
+            double factor = (double)BarDiameter * 10.0 / (12.5 * eta1) * sigma / 210000.0;
+            double w1 = factor * 3.0 * sigma / fctm;
+            double w2 = factor * (4.0 / ro + 45.0);
+            return (float)Math.Min(w1, w2);
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Shapes;
 
 namespace ProjetoTcc
 {
-    public partial class MainWindow
+    public partial class g
     {
         #region Methods
 

@@ -10,7 +10,7 @@ namespace ProjetoTcc {
     /// <summary>
     /// g
     /// </summary>
-    public partial class g : MahApps.Metro.Controls.MetroWindow, System.Windows.Markup.IComponentConnector
+    public partial class g : MahApps.Metro.Controls.MetroWindow
     {
         /// <summary>
         /// Function DrawEixoPlantaVert

@@ -6,148 +6,6 @@ namespace ProjetoTcc
 {
     public partial class g
     {
-        // Window
-        internal g MainWindow;
-
-        // Main menu
-        internal Menu MainMenu;
-        internal MenuItem MainMenuFile;
-        internal MenuItem MainMenuFileNew;
-        internal MenuItem MainMenuFileOpen;
-        internal MenuItem MainMenuFileOpenRecent;
-        internal MenuItem MainMenuFileRecent0;
-        internal MenuItem MainMenuFileRecent1;
-        internal MenuItem MainMenuFileRecent2;
-        internal MenuItem MainMenuFileRecent3;
-        internal MenuItem MainMenuFileRecent4;
-        internal MenuItem MainMenuFileRecent5;
-        internal MenuItem MainMenuFileSave;
-        internal MenuItem MainMenuFileSaveAs;
-        internal MenuItem MainMenuFileClose;
-        internal MenuItem MainMenuFileExport;
-        internal MenuItem MainMenuFileExportClipBoard;
-        internal MenuItem MainMenuFileExportDXF;
-        internal MenuItem MainMenuFileExportPDF;
-        internal MenuItem MainMenuFileExportPNG;
-        internal MenuItem MainMenuFileExit;
-        internal MenuItem MainMenuOptions;
-        internal MenuItem MainMenuDisplay;
-        internal MenuItem MainMenuDisplayGrid;
-        internal MenuItem MainMenuDisplayAxe;
-        internal MenuItem MainMenuDisplayMomento;
-        internal MenuItem MainMenuDisplayVista;
-        internal MenuItem MainMenuDisplayPlanta;
-        internal MenuItem MainMenuDisplayPlantaPilar;
-        internal MenuItem MainMenuDisplayPlantaViga;
-        internal MenuItem MainMenuDisplayPlantaHatch;
-        internal MenuItem MainMenuDisplayStructure;
-        internal MenuItem MainMenuDisplayStructureItself;
-        internal MenuItem MainMenuDisplayStructureForces;
-        internal MenuItem MainMenuDisplayStructureRestric;
-        internal MenuItem MainMenuDisplaySecao;
-        internal MenuItem MainMenuDisplaySecaoItself;
-        internal MenuItem MainMenuDisplaySecaoBar;
-        internal MenuItem MainMenuDisplaySecaoBarPele;
-        internal MenuItem MainMenuDisplaySecaoBarEstribo;
-        internal MenuItem MainMenuDisplaySecaoBarArea;
-        internal MenuItem MainMenuDisplayCorFundo;
-        internal MenuItem MainMenuDisplayCorFundoBranca;
-        internal MenuItem MainMenuDisplayCorFundoCinza;
-        internal MenuItem MainMenuHelp;
-        internal MenuItem MainMenuHelpAbout;
-        internal MenuItem MainMenuHelpDebug;
-
-        // File tabs
-        internal MetroAnimatedTabControl MainTabControl;
-        /// <summary>
-        /// The tab order is fixed so that tab index n corresponds to FILES[n+1].
-        /// </summary>
-        internal MetroTabItem File1;
-        internal MetroTabItem File2;
-        internal MetroTabItem File3;
-        internal MetroTabItem File4;
-        internal MetroTabItem File5;
-        internal MetroTabItem File6;
-        internal MetroTabItem File7;
-        internal MetroTabItem File8;
-        internal MetroTabItem File9;
-        internal MetroTabItem File10;
-
-        // File name and drawing
-        internal Grid VigaDataGrid;
-        internal TextBox VigaDataTxtBox;
-        internal Canvas MainCanvas;
-
-        // Beam data
-        internal Grid GridDadosViga;
-        internal Button StructureBefore;
-        internal Button StructureNext;
-        internal TextBox VigaTabItemNome;
-        internal Button ApoioAnterior;
-        internal Button ApoioPosterior;
-        internal TextBlock VigaTabItemNumApoio;
-        internal Button PilarAnterior;
-        internal Button PilarPosterior;
-        internal TextBlock VigaTabItemNumPilar;
-        internal ToggleSwitch PilarCont;
-        internal ToggleSwitch PilarGlobal;
-        internal Button VaoAnterior;
-        internal Button VaoPosterior;
-        internal TextBlock VigaTabItemNumVao;
-        internal ToggleSwitch GlobalHeight;
-        internal ToggleSwitch GlobalWidth;
-        internal NumericUpDown XPilar;
-        internal NumericUpDown YPilar;
-        internal NumericUpDown DesPilar;
-        internal NumericUpDown XVao;
-        internal NumericUpDown YVao;
-        internal NumericUpDown CompVao;
-
-        // Loads
-        internal Grid GridCarregamento;
-        internal Button LoadBefore;
-        internal Button LoadNext;
-        internal ComboBox LoadComboBox;
-        internal TextBox LoadName;
-        internal Button LoadDelete;
-        internal Button LoadAdd;
-        internal Button VaoCargaAnterior;
-        internal Button VaoCargaPosterior;
-        internal TextBlock VigaTabItemCargaNumVao;
-        internal ToggleSwitch GlobalLoad;
-        internal Button VaoCargaTypeAnterior;
-        internal Button VaoCargaTypePosterior;
-        internal TextBlock VigaTabItemCargaTypeNumVao;
-        internal NumericUpDown CargaVao;
-        internal NumericUpDown GamaVao;
-
-        // Materials
-        internal Grid GridMaterial;
-        internal Button MaterialBefore;
-        internal Button MaterialNext;
-        internal Button ConcAnterior;
-        internal Button ConPosterior;
-        internal TextBlock TipoCon;
-        internal Button AcoAnterior;
-        internal Button AcoPosterior;
-        internal TextBlock TipoAco;
-        internal Button AcoDiaAnterior;
-        internal Button AcoDiaPosterior;
-        internal TextBlock DiaAco;
-        internal Button ClasseAgrAnterior;
-        internal Button ClasseAgrPosterior;
-        internal Button AgressHelp;
-        internal TextBlock ClassAgr;
-        internal Button BritaAnterior;
-        internal Button BritaPosterior;
-        internal Button BritaHelp;
-        internal TextBlock Brita;
-
-        // Grid scale and zoom
-        internal NumericUpDown GridScaleX;
-        internal NumericUpDown GridScaleY;
-        internal Slider GridSlider;
-
         // Builds the window layout
         private void InitializeComponent()
         {
@@ -242,6 +100,8 @@ namespace ProjetoTcc
             }
 
             MainTabControl.TabItemClosingEvent += MainTabClose_Click;
+            MainMenuFileExportDXF.Click += MainMenuFileExportDXF_Click;
+            MainMenuFileExportPDF.Click += MainMenuFileExportPDF_Click;
 
             // File name
             VigaDataGrid = new Grid();

@@ -180,112 +180,6 @@ namespace ProjetoTcc
             }
         }
 
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent0_Click(object sender, RoutedEventArgs e)
-        {
-            // RECENT is used from index 1, so menu entry k maps to RECENT[k+1].
-            checked
-            {
-                // Open the file
-                OpenFile(RECENT[1]);
-                // Each entry after the opened one moves up by one position, which drops the opened
-                // path from the list. With a length of 7, the loop copies indexes 2..6 down to
-                // 1..5.
-                var num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 1; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent1_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                // Entry 1 opens RECENT[2], then the items after it shift up to close the gap.
-                OpenFile(RECENT[2]); // Open the file
-                var num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 2; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent2_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                // Entry 2 opens RECENT[3], then the items after it shift up to close the gap.
-                OpenFile(RECENT[3]); // Open the file
-                var num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 3; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent3_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                // Entry 3 opens RECENT[4], then the items after it shift up to close the gap.
-                OpenFile(RECENT[4]); // Open the file
-                var num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 4; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent4_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                // Entry 4 opens RECENT[5], then the items after it shift up to close the gap.
-                OpenFile(RECENT[5]); // Open the file
-                int num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 5; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
-        // Recent - Open a file through program browser
-        public void MainMenuFileRecent5_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                // Entry 5 opens RECENT[6], then the items after it shift up to close the gap.
-                OpenFile(RECENT[6]); // Open the file
-                var num = RECENT.Length - 2; // Shift the recent list
-                for (int index = 6; index <= num; ++index)
-                {
-                    RECENT[index] = RECENT[index + 1];
-                }
-
-                RedisplayRecentMenu(); // Redisplay the recent list
-            }
-        }
-
         // Save current file
         public async void MainMenuFileSave_Click(object sender, RoutedEventArgs e)
         {
@@ -466,208 +360,6 @@ namespace ProjetoTcc
 
         #region "Display"
 
-        // Show grid
-        public void MainMenuDisplayGrid_Click(object sender, RoutedEventArgs e)
-        {
-            // Display flags belong to each file, so every tab keeps its own settings. The menu
-            // checkmark is re-synced from the file's flag.
-            FILES[SELECTEDFILE].DISPLAYGRID = !FILES[SELECTEDFILE].DISPLAYGRID;
-            MainMenuDisplayGrid.IsChecked = FILES[SELECTEDFILE].DISPLAYGRID;
-
-            Draw(false);
-        }
-
-        // Show Momento Fletor
-        public void MainMenuDisplayMA_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYMA = !FILES[SELECTEDFILE].DISPLAYMA;
-                MainMenuDisplayMomento.IsChecked = FILES[SELECTEDFILE].DISPLAYMA;
-
-                // Draw3dCheck is used instead of Draw for these view toggles.
-                Draw3dCheck();
-            }
-        }
-
-        // Show Vista Structure view
-        public void MainMenuDisplayVista_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYVISTA = !FILES[SELECTEDFILE].DISPLAYVISTA;
-                MainMenuDisplayVista.IsChecked = FILES[SELECTEDFILE].DISPLAYVISTA;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show Plant Structure view
-        public void MainMenuDisplayPlanta_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYPLANTA = !FILES[SELECTEDFILE].DISPLAYPLANTA;
-                MainMenuDisplayPlanta.IsChecked = FILES[SELECTEDFILE].DISPLAYPLANTA;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show Planta Pilares
-        public void MainMenuDisplayPlantaPilar_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYPLANTAPILAR = !FILES[SELECTEDFILE].DISPLAYPLANTAPILAR;
-                MainMenuDisplayPlantaPilar.IsChecked = FILES[SELECTEDFILE].DISPLAYPLANTAPILAR;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show Planta Vigas
-        public void MainMenuDisplayPlantaViga_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYPLANTAVIGA = !FILES[SELECTEDFILE].DISPLAYPLANTAVIGA;
-                MainMenuDisplayPlantaViga.IsChecked = FILES[SELECTEDFILE].DISPLAYPLANTAVIGA;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show Planta Hachura
-        public void MainMenuDisplayPlantaHatch_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYPLANTAHATCH = !FILES[SELECTEDFILE].DISPLAYPLANTAHATCH;
-                MainMenuDisplayPlantaHatch.IsChecked = FILES[SELECTEDFILE].DISPLAYPLANTAHATCH;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show structural itself
-        public void MainMenuDisplayStructureItself_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYESTRUTURAITSELF = !FILES[SELECTEDFILE].DISPLAYESTRUTURAITSELF;
-                MainMenuDisplayStructureItself.IsChecked = FILES[SELECTEDFILE].DISPLAYESTRUTURAITSELF;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show structural forces
-        public void MainMenuDisplayStructureForces_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYESTRUTURACARRGAS = !FILES[SELECTEDFILE].DISPLAYESTRUTURACARRGAS;
-                MainMenuDisplayStructureForces.IsChecked = FILES[SELECTEDFILE].DISPLAYESTRUTURACARRGAS;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show structural restrictions
-        public void MainMenuDisplayStructureRestric_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYESTRUTURARESTR = !FILES[SELECTEDFILE].DISPLAYESTRUTURARESTR;
-                MainMenuDisplayStructureRestric.IsChecked = FILES[SELECTEDFILE].DISPLAYESTRUTURARESTR;
-
-                Draw3dCheck();
-            }
-        }
-
-        // Show Section View
-        public void MainMenuDisplaySecaoItself_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYSECAOITSELF = !FILES[SELECTEDFILE].DISPLAYSECAOITSELF;
-                MainMenuDisplaySecaoItself.IsChecked = FILES[SELECTEDFILE].DISPLAYSECAOITSELF;
-
-                // Section toggles only redraw the section view.
-                DrawSecao();
-            }
-        }
-
-        // Show Secao Barras
-        public void MainMenuDisplaySecaoBar_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYSECAOBARRAS = !FILES[SELECTEDFILE].DISPLAYSECAOBARRAS;
-                MainMenuDisplaySecaoBar.IsChecked = FILES[SELECTEDFILE].DISPLAYSECAOBARRAS;
-
-                DrawSecao();
-            }
-        }
-
-        // Show Secao Barras Pele
-        public void MainMenuDisplaySecaoBarPele_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYSECAOBARRASPELE = !FILES[SELECTEDFILE].DISPLAYSECAOBARRASPELE;
-                MainMenuDisplaySecaoBarPele.IsChecked = FILES[SELECTEDFILE].DISPLAYSECAOBARRASPELE;
-
-                DrawSecao();
-            }
-        }
-
-        // Show Secao Barras Estribo
-        public void MainMenuDisplaySecaoBarEstribo_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYSECAOBARRASESTR = !FILES[SELECTEDFILE].DISPLAYSECAOBARRASESTR;
-                MainMenuDisplaySecaoBarEstribo.IsChecked = FILES[SELECTEDFILE].DISPLAYSECAOBARRASESTR;
-
-                DrawSecao();
-            }
-        }
-
-        // Show Secao Barras Area
-        public void MainMenuDisplaySecaoBarArea_Click(object sender, RoutedEventArgs e)
-        {
-            checked
-            {
-                FILES[SELECTEDFILE].DISPLAYSECAOBARRASAREA = !FILES[SELECTEDFILE].DISPLAYSECAOBARRASAREA;
-                MainMenuDisplaySecaoBarArea.IsChecked = FILES[SELECTEDFILE].DISPLAYSECAOBARRASAREA;
-
-                DrawSecao();
-            }
-        }
-
-        // Show white background
-        public void MainMenuDisplayCorFundoBranca_Click(object sender, RoutedEventArgs e)
-        {
-            // The flag is named BACKGROUNDBLACK, but in the menu it means the grey background. The
-            // two menu items are kept mutually exclusive by hand.
-            FILES[SELECTEDFILE].BACKGROUNDBLACK = false;
-            MainMenuDisplayCorFundoCinza.IsChecked = false;
-            MainMenuDisplayCorFundoBranca.IsChecked = true;
-
-            Draw(false);
-        }
-
-        // Show grey background
-        public void MainMenuDisplayCorFundoCinza_Click(object sender, RoutedEventArgs e)
-        {
-            FILES[SELECTEDFILE].BACKGROUNDBLACK = true;
-            MainMenuDisplayCorFundoCinza.IsChecked = true;
-            MainMenuDisplayCorFundoBranca.IsChecked = false;
-
-            Draw(false);
-        }
         #endregion
 
         #endregion
@@ -678,15 +370,15 @@ namespace ProjetoTcc
         public void MainMenuHelp_About_Click(object sender, RoutedEventArgs e)
         {
             #pragma warning disable RCS1019
-            new AboutWindow().Show();
+            new About().Show();
         }
 
         // Debug messagebox
         public void MainMenuHelp_Debug_Click(object sender, RoutedEventArgs e)
         {
-            // The count is reduced by one, so one entry in VIGAMODELOS is not counted as a load.
-            MessageBox.Show(" Carregamentos totais = " + (FILES[SELECTEDFILE].VIGACARGA.VIGAMODELOS.Count - 1).ToString() +
-                "\n Atualmente em carga = " + FILES[SELECTEDFILE].SELECTEDLOAD.ToString() +
+            // NUMBERFORCES is the last load's index, so the self weight, load 0, is not counted.
+            MessageBox.Show(" Carregamentos totais = " + FILES[SELECTEDFILE].NUMBERFORCES.ToString() +
+                "\n Atualmente em carga = " + FILES[SELECTEDFILE].SELECTEDFORCE.ToString() +
                 "\n Uso total da memória = " + GC.GetTotalMemory(false).ToString() + " bytes");
         }
 
@@ -735,13 +427,14 @@ namespace ProjetoTcc
             // LASTSAVEDDIRECTORY is used when it is set.
             if (Operators.CompareString(DefaultFolder, "", false) == 0)
             {
-                DefaultFolder = FILES[SELECTEDFILE].FILEFOLDER;
+                DefaultFolder = "\\" + FILES[SELECTEDFILE].FILENAME;
                 if (Operators.CompareString(LASTSAVEDDIRECTORY, "", false) != 0)
                 {
                     DefaultFolder = LASTSAVEDDIRECTORY;
                 }
 
-                // If the string has no backslash, LastIndexOf returns -1 and Substring throws.
+                // An unsaved beam has no path, so its name stands in for one: "\Viga-1" suggests
+                // "Viga-1" with the export extension.
                 string FileNameStep1 = DefaultFolder.Substring(DefaultFolder.LastIndexOf(@"\"));
                 string FileNameStep2 = FileNameStep1.Replace(@"\", "");
                 FileNameStep2 = FileNameStep2.Replace(".viga", "");
@@ -764,9 +457,8 @@ namespace ProjetoTcc
 
             save.DefaultExt = Extension2;
             save.Filter = Extension + " Files (" + Extension2 + ") |*" + Extension2 + "";
-            save.ShowDialog();
             // Checages e funções de opern
-            if (Operators.CompareString(save.FileName, "", false) != 0)
+            if (save.ShowDialog() == true)
             {
                 switch (Type)
                 {

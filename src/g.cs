@@ -3,11 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using GeneralMatrix;
 using System.Windows.Threading;
 using Newtonsoft.Json;
-using save;
-using static save.save;
 using Microsoft.VisualBasic;
 
 namespace ProjetoTcc
@@ -463,13 +460,10 @@ namespace ProjetoTcc
                         }
 
                         BARRASECTION[(int)section].Position = new System.Windows.Point[(int)Math.Round(TempNumBar) + 1];
-                        // The a, b, c and d arrays are sized with the previous NumBar, while
-                        // Position uses TempNumBar. When the count grows, indexing into them
-                        // fails.
-                        BARRASECTION[(int)section].a = new float[(int)Math.Round(NumBar) + 1];
-                        BARRASECTION[(int)section].b = new float[(int)Math.Round(NumBar) + 1];
-                        BARRASECTION[(int)section].c = new float[(int)Math.Round(NumBar) + 1];
-                        BARRASECTION[(int)section].d = new float[(int)Math.Round(NumBar) + 1];
+                        BARRASECTION[(int)section].a = new float[(int)Math.Round(TempNumBar) + 1];
+                        BARRASECTION[(int)section].b = new float[(int)Math.Round(TempNumBar) + 1];
+                        BARRASECTION[(int)section].c = new float[(int)Math.Round(TempNumBar) + 1];
+                        BARRASECTION[(int)section].d = new float[(int)Math.Round(TempNumBar) + 1];
                         for (short i = 1, loopTo2 = (short)Math.Round(TempNumBar); i <= loopTo2; i++)
                         {
                             BARRASECTION[(int)section].Position[(int)i] = BarPosition_Function(i, Ah, Av, Classe_de_AGressividade, Diametro_de_aco, (int)Math.Round(NumMaxEspaco), NumBar, Largura);

@@ -109,7 +109,7 @@ namespace ProjetoTcc
     }
     #endregion
 
-    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow, System.Windows.Markup.IComponentConnector
+    public partial class g : MahApps.Metro.Controls.MetroWindow
     {
         #region struct
         public async void SaveFunction()
@@ -135,7 +135,7 @@ namespace ProjetoTcc
                 return;
             }
             // FILEFOLDER holds the full path from the dialog and is what the duplicate check in
-            // OpenButton_ClickAsync compares against.
+            // OpenFile compares against.
             FILES[SELECTEDFILE].FILEFOLDER = sf.FileName;
             FilePath = FILES[SELECTEDFILE].FILEFOLDER;
             string FileName;
@@ -201,7 +201,7 @@ namespace ProjetoTcc
             CheckRecentFiles();
         }
 
-        private async void OpenButton_ClickAsync(string path)
+        private async void OpenFile(string path)
         {
             // Only ten tabs, File1 to File10, exist, so a project beyond OPENFILES == 10 has no
             // tab to show it.

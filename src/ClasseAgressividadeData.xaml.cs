@@ -1,0 +1,37 @@
+namespace ProjetoTcc
+{
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media.Animation;
+    using MahApps.Metro.Controls;
+
+    /// <summary>
+    /// Interaction logic for ClasseAgressividadeData.xaml
+    /// </summary>
+    public partial class ClasseAgressividadeData : MetroWindow
+    {
+
+        /// <summary>
+        /// Cria uma instância da classe
+        /// </summary>
+        public ClasseAgressividadeData()
+        {
+            // Builds the button declared in ClasseAgressividadeData.xaml and wires its Click to
+            // CloseButton_Click; without this call CloseButton stays null and the window shows
+            // nothing.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Fecha a janela
+        /// </summary>
+        /// <param name="sender">obj</param>
+        /// <param name="e">Evento disparado</param>
+        private void CloseButton_Click(object sender, RoutedEventArgs e)
+        {
+            // Closing ends this window only, so the application keeps running with its other
+            // windows.
+            this.Close();
+        }
+    }
+}
