@@ -1,8 +1,6 @@
 namespace ProjetoTcc
 {
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Media.Animation;
     using MahApps.Metro.Controls;
 
     /// <summary>
