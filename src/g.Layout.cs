@@ -1,6 +1,7 @@
 using MahApps.Metro.Controls;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 namespace ProjetoTcc
 {
@@ -10,6 +11,9 @@ namespace ProjetoTcc
         private void InitializeComponent()
         {
             MainWindow = this;
+            Title = "Dimensionamento de Vigas";
+            Width = 1200;
+            Height = 800;
 
             // File menu
             MainMenuFileNew = new MenuItem();
@@ -74,6 +78,84 @@ namespace ProjetoTcc
                 MainMenuHelpAbout = new MenuItem(),
                 MainMenuHelpDebug = new MenuItem());
 
+            // Menu texts
+            MainMenuFile.Header = "Arquivo";
+            MainMenuFileNew.Header = "Novo";
+            MainMenuFileOpen.Header = "Abrir";
+            MainMenuFileOpenRecent.Header = "Recentes";
+            MainMenuFileSave.Header = "Salvar";
+            MainMenuFileSaveAs.Header = "Salvar como";
+            MainMenuFileClose.Header = "Fechar";
+            MainMenuFileExport.Header = "Exportar";
+            MainMenuFileExportClipBoard.Header = "Área de transferência";
+            MainMenuFileExportDXF.Header = "DXF";
+            MainMenuFileExportPDF.Header = "PDF";
+            MainMenuFileExportPNG.Header = "PNG";
+            MainMenuFileExit.Header = "Sair";
+            MainMenuOptions.Header = "Opções";
+            MainMenuDisplay.Header = "Exibir";
+            MainMenuDisplayGrid.Header = "Grade";
+            MainMenuDisplayAxe.Header = "Eixos";
+            MainMenuDisplayMomento.Header = "Momento fletor";
+            MainMenuDisplayVista.Header = "Vista";
+            MainMenuDisplayPlanta.Header = "Planta";
+            MainMenuDisplayPlantaPilar.Header = "Pilares";
+            MainMenuDisplayPlantaViga.Header = "Vigas";
+            MainMenuDisplayPlantaHatch.Header = "Hachura";
+            MainMenuDisplayStructure.Header = "Estrutura";
+            MainMenuDisplayStructureItself.Header = "Própria";
+            MainMenuDisplayStructureForces.Header = "Cargas";
+            MainMenuDisplayStructureRestric.Header = "Restrições";
+            MainMenuDisplaySecao.Header = "Seção";
+            MainMenuDisplaySecaoItself.Header = "Própria";
+            MainMenuDisplaySecaoBar.Header = "Barras";
+            MainMenuDisplaySecaoBarPele.Header = "Armadura de pele";
+            MainMenuDisplaySecaoBarEstribo.Header = "Estribo";
+            MainMenuDisplaySecaoBarArea.Header = "Área de envolvimento";
+            MainMenuDisplayCorFundo.Header = "Cor de fundo";
+            MainMenuDisplayCorFundoBranca.Header = "Branca";
+            MainMenuDisplayCorFundoCinza.Header = "Cinza";
+            MainMenuHelp.Header = "Ajuda";
+            MainMenuHelpAbout.Header = "Sobre";
+            MainMenuHelpDebug.Header = "Debug";
+
+            // Draw shows a view only while its item is checked. Branca's Checked handler does
+            // nothing before the window has loaded, so the canvas gets its white below.
+            CheckableItems(true,
+                MainMenuDisplayGrid,
+                MainMenuDisplayAxe,
+                MainMenuDisplayMomento,
+                MainMenuDisplayVista,
+                MainMenuDisplayPlantaPilar,
+                MainMenuDisplayPlantaViga,
+                MainMenuDisplayStructureItself,
+                MainMenuDisplayStructureForces,
+                MainMenuDisplayStructureRestric,
+                MainMenuDisplaySecaoItself,
+                MainMenuDisplaySecaoBar,
+                MainMenuDisplaySecaoBarPele,
+                MainMenuDisplaySecaoBarEstribo,
+                MainMenuDisplayCorFundoBranca);
+            CheckableItems(false,
+                MainMenuDisplayPlantaHatch,
+                MainMenuDisplaySecaoBarArea,
+                MainMenuDisplayCorFundoCinza,
+                MainMenuHelpDebug);
+
+            // CheckRecentFiles shows the recent items that hold a path
+            foreach (var item in new[]
+            {
+                MainMenuFileRecent0,
+                MainMenuFileRecent1,
+                MainMenuFileRecent2,
+                MainMenuFileRecent3,
+                MainMenuFileRecent4,
+                MainMenuFileRecent5
+            })
+            {
+                item.Visibility = Visibility.Collapsed;
+            }
+
             MainMenu = new Menu();
             MainMenu.Items.Add(MainMenuFile);
             MainMenu.Items.Add(MainMenuOptions);
@@ -106,89 +188,198 @@ namespace ProjetoTcc
             // File name
             VigaDataGrid = new Grid();
             VigaDataGrid.Children.Add(VigaDataTxtBox = new TextBox());
+            VigaDataTxtBox.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
 
             // Drawing area
             MainCanvas = new Canvas();
+            // A canvas with no background gets no mouse events
+            MainCanvas.Background = Brushes.White;
+            MainCanvas.ClipToBounds = true;
 
             // Beam data
             GridDadosViga = new Grid();
             GridDadosViga.Children.Add(LayoutPanel(
-                StructureBefore = new Button(),
-                StructureNext = new Button(),
+                LayoutRow(
+                    StructureBefore = new Button(),
+                    StructureNext = new Button()),
+                new TextBlock { Text = "Nome da viga" },
                 VigaTabItemNome = new TextBox(),
-                ApoioAnterior = new Button(),
-                ApoioPosterior = new Button(),
-                VigaTabItemNumApoio = new TextBlock(),
-                PilarAnterior = new Button(),
-                PilarPosterior = new Button(),
-                VigaTabItemNumPilar = new TextBlock(),
+                LayoutRow(
+                    new TextBlock { Text = "Apoios" },
+                    ApoioAnterior = new Button(),
+                    ApoioPosterior = new Button(),
+                    VigaTabItemNumApoio = new TextBlock()),
+                LayoutRow(
+                    new TextBlock { Text = "Pilar" },
+                    PilarAnterior = new Button(),
+                    PilarPosterior = new Button(),
+                    VigaTabItemNumPilar = new TextBlock()),
                 PilarCont = new ToggleSwitch(),
                 PilarGlobal = new ToggleSwitch(),
-                VaoAnterior = new Button(),
-                VaoPosterior = new Button(),
-                VigaTabItemNumVao = new TextBlock(),
+                LayoutRow(
+                    new TextBlock { Text = "Vão" },
+                    VaoAnterior = new Button(),
+                    VaoPosterior = new Button(),
+                    VigaTabItemNumVao = new TextBlock()),
                 GlobalHeight = new ToggleSwitch(),
                 GlobalWidth = new ToggleSwitch(),
+                new TextBlock { Text = "Largura X do pilar (cm)" },
                 XPilar = new NumericUpDown(),
+                new TextBlock { Text = "Largura Y do pilar (cm)" },
                 YPilar = new NumericUpDown(),
+                new TextBlock { Text = "Deslocamento do pilar (cm)" },
                 DesPilar = new NumericUpDown(),
+                new TextBlock { Text = "Altura do vão (cm)" },
                 XVao = new NumericUpDown(),
+                new TextBlock { Text = "Largura do vão (cm)" },
                 YVao = new NumericUpDown(),
+                new TextBlock { Text = "Comprimento do vão (cm)" },
                 CompVao = new NumericUpDown()));
 
             // Loads
             GridCarregamento = new Grid();
             GridCarregamento.Children.Add(LayoutPanel(
-                LoadBefore = new Button(),
-                LoadNext = new Button(),
+                LayoutRow(
+                    LoadBefore = new Button(),
+                    LoadNext = new Button()),
+                new TextBlock { Text = "Carga" },
                 LoadComboBox = new ComboBox(),
+                new TextBlock { Text = "Nome da carga" },
                 LoadName = new TextBox(),
-                LoadDelete = new Button(),
-                LoadAdd = new Button(),
-                VaoCargaAnterior = new Button(),
-                VaoCargaPosterior = new Button(),
-                VigaTabItemCargaNumVao = new TextBlock(),
+                LayoutRow(
+                    LoadDelete = new Button(),
+                    LoadAdd = new Button()),
+                LayoutRow(
+                    new TextBlock { Text = "Vão" },
+                    VaoCargaAnterior = new Button(),
+                    VaoCargaPosterior = new Button(),
+                    VigaTabItemCargaNumVao = new TextBlock()),
                 GlobalLoad = new ToggleSwitch(),
-                VaoCargaTypeAnterior = new Button(),
-                VaoCargaTypePosterior = new Button(),
-                VigaTabItemCargaTypeNumVao = new TextBlock(),
+                LayoutRow(
+                    new TextBlock { Text = "Tipo de carga" },
+                    VaoCargaTypeAnterior = new Button(),
+                    VaoCargaTypePosterior = new Button(),
+                    VigaTabItemCargaTypeNumVao = new TextBlock()),
+                new TextBlock { Text = "Carga no vão (kN/m)" },
                 CargaVao = new NumericUpDown(),
+                new TextBlock { Text = "γf" },
                 GamaVao = new NumericUpDown()));
 
             // Materials
             GridMaterial = new Grid();
             GridMaterial.Children.Add(LayoutPanel(
-                MaterialBefore = new Button(),
-                MaterialNext = new Button(),
-                ConcAnterior = new Button(),
-                ConPosterior = new Button(),
-                TipoCon = new TextBlock(),
-                AcoAnterior = new Button(),
-                AcoPosterior = new Button(),
-                TipoAco = new TextBlock(),
-                AcoDiaAnterior = new Button(),
-                AcoDiaPosterior = new Button(),
-                DiaAco = new TextBlock(),
-                ClasseAgrAnterior = new Button(),
-                ClasseAgrPosterior = new Button(),
-                AgressHelp = new Button(),
-                ClassAgr = new TextBlock(),
-                BritaAnterior = new Button(),
-                BritaPosterior = new Button(),
-                BritaHelp = new Button(),
-                Brita = new TextBlock()));
+                LayoutRow(
+                    MaterialBefore = new Button(),
+                    MaterialNext = new Button()),
+                LayoutRow(
+                    new TextBlock { Text = "Concreto" },
+                    ConcAnterior = new Button(),
+                    ConPosterior = new Button(),
+                    TipoCon = new TextBlock()),
+                LayoutRow(
+                    new TextBlock { Text = "Aço" },
+                    AcoAnterior = new Button(),
+                    AcoPosterior = new Button(),
+                    TipoAco = new TextBlock()),
+                LayoutRow(
+                    new TextBlock { Text = "Diâmetro do aço" },
+                    AcoDiaAnterior = new Button(),
+                    AcoDiaPosterior = new Button(),
+                    DiaAco = new TextBlock()),
+                LayoutRow(
+                    new TextBlock { Text = "Classe de agressividade" },
+                    ClasseAgrAnterior = new Button(),
+                    ClasseAgrPosterior = new Button(),
+                    AgressHelp = new Button(),
+                    ClassAgr = new TextBlock()),
+                LayoutRow(
+                    new TextBlock { Text = "Brita" },
+                    BritaAnterior = new Button(),
+                    BritaPosterior = new Button(),
+                    BritaHelp = new Button(),
+                    Brita = new TextBlock())));
 
-            // Work area
+            // Button texts
+            StructureBefore.Content = "Dados da viga";
+            StructureBefore.IsEnabled = false;
+            StructureNext.Content = "Carregamento ►";
+            LoadBefore.Content = "◄ Dados da viga";
+            LoadNext.Content = "Material ►";
+            MaterialBefore.Content = "◄ Carregamento";
+            MaterialNext.Content = "Material";
+            MaterialNext.IsEnabled = false;
+            LoadAdd.Content = "Adicionar";
+            LoadDelete.Content = "Excluir";
+            AgressHelp.Content = "?";
+            BritaHelp.Content = "?";
+            foreach (var button in new[]
+            {
+                ApoioAnterior,
+                PilarAnterior,
+                VaoAnterior,
+                VaoCargaAnterior,
+                VaoCargaTypeAnterior,
+                ConcAnterior,
+                AcoAnterior,
+                AcoDiaAnterior,
+                ClasseAgrAnterior,
+                BritaAnterior
+            })
+            {
+                button.Content = "◄";
+            }
+
+            foreach (var button in new[]
+            {
+                ApoioPosterior,
+                PilarPosterior,
+                VaoPosterior,
+                VaoCargaPosterior,
+                VaoCargaTypePosterior,
+                ConPosterior,
+                AcoPosterior,
+                AcoDiaPosterior,
+                ClasseAgrPosterior,
+                BritaPosterior
+            })
+            {
+                button.Content = "►";
+            }
+
+            PilarCont.Content = "Contínuo";
+            PilarGlobal.Content = "Pilar global";
+            GlobalHeight.Content = "Altura global";
+            GlobalWidth.Content = "Largura global";
+            GlobalLoad.Content = "Carga global";
+
+            // Work area: the canvas fills the first column; the panel shown, the report under it
+            // and the scales share the second
             var workArea = new Grid();
+            workArea.ColumnDefinitions.Add(new ColumnDefinition());
+            workArea.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(280) });
+            workArea.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            workArea.RowDefinitions.Add(new RowDefinition());
+            workArea.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             workArea.Children.Add(VigaDataGrid);
             workArea.Children.Add(MainCanvas);
             workArea.Children.Add(GridDadosViga);
             workArea.Children.Add(GridCarregamento);
             workArea.Children.Add(GridMaterial);
             workArea.Children.Add(LayoutPanel(
+                new TextBlock { Text = "Escala X" },
                 GridScaleX = new NumericUpDown(),
+                new TextBlock { Text = "Escala Y" },
                 GridScaleY = new NumericUpDown(),
-                GridSlider = new Slider()));
+                GridSlider = new Slider { Minimum = 1, Maximum = 100, Visibility = Visibility.Hidden }));
+            foreach (UIElement child in workArea.Children)
+            {
+                Grid.SetColumn(child, 1);
+            }
+
+            Grid.SetColumn(MainCanvas, 0);
+            Grid.SetRowSpan(MainCanvas, 3);
+            Grid.SetRow(VigaDataGrid, 1);
+            Grid.SetRow(workArea.Children[workArea.Children.Count - 1], 2);
 
             var content = new DockPanel();
             DockPanel.SetDock(MainMenu, Dock.Top);
@@ -211,6 +402,29 @@ namespace ProjetoTcc
             }
 
             return group;
+        }
+
+        // Makes the given menu items checkable, checked or not
+        private static void CheckableItems(bool isChecked, params MenuItem[] items)
+        {
+            foreach (var item in items)
+            {
+                item.IsCheckable = true;
+                item.IsChecked = isChecked;
+            }
+        }
+
+        // A horizontal panel holding the given elements
+        private static StackPanel LayoutRow(params UIElement[] children)
+        {
+            var row = LayoutPanel(children);
+            row.Orientation = Orientation.Horizontal;
+            foreach (FrameworkElement child in children)
+            {
+                child.Margin = new Thickness(0, 0, 4, 0);
+            }
+
+            return row;
         }
 
         // A vertical panel holding the given elements
