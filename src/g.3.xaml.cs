@@ -162,6 +162,8 @@ namespace ProjetoTcc
                 }
 
                 FILES[SELECTEDFILE].PILARES[FILES[SELECTEDFILE].SELECTEDPILAR].Y = YPilar.Value.Value;
+                // The selected support's Desl is cleared before the span widths are adjusted.
+                FILES[SELECTEDFILE].PILARES[FILES[SELECTEDFILE].SELECTEDPILAR].Desl = 0;
 
                 if (PilarGlobal.IsChecked == true)
                 {
@@ -181,9 +183,6 @@ namespace ProjetoTcc
                 {
                     ChangeYVao(FILES[SELECTEDFILE].SELECTEDPILAR);
                 }
-
-                // The selected support's Desl is cleared after the span widths have been adjusted.
-                FILES[SELECTEDFILE].PILARES[FILES[SELECTEDFILE].SELECTEDPILAR].Desl = 0;
 
                 UpdateSelectedData();
                 Draw(false);

@@ -6,6 +6,8 @@ namespace ProjetoTcc
     {
         private void CreateNode()
         {
+            CalcA1A2();
+            CalcSelfWeightValue();
             //Node and Member Counter
 
             //Limpar valores

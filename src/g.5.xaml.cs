@@ -149,6 +149,18 @@ namespace ProjetoTcc
                 }
                 cleanup = checked((short)unchecked(cleanup + 1));
             }
+            short lastReactionNode = checked((short)(checked((int)FILES[(int)SELECTEDFILE].NUMBERNODES) - 1));
+            short reactionNode = 1;
+            while (reactionNode <= lastReactionNode)
+            {
+                // The reactions are stored here, with the rule DrawNodes draws them by, so
+                // CalcMomentum reads them whatever the view shows.
+                if (VECTORACTIONSTOTAL[checked(2 * reactionNode - 1)] != 0)
+                {
+                    FILES[(int)SELECTEDFILE].NODES[(int)reactionNode].Reaction = (float)VECTORACTIONSTOTAL[checked(2 * reactionNode - 1)];
+                }
+                reactionNode = checked((short)unchecked(reactionNode + 1));
+            }
         }
 
         /// <summary>
@@ -297,9 +309,10 @@ namespace ProjetoTcc
                     IMPORTANTSECTIONS[sectionIndex] = checked((float)(position - 1));
                     sectionIndex = checked(sectionIndex + 1);
                 }
-                // previousSlope is updated on every step. A flat step with zero slope therefore
-                // hides a sign change across it.
-                previousSlope = (float)(MOMENTUM[position] - MOMENTUM[checked(position - 1)]);
+                if (MOMENTUM[position] != MOMENTUM[checked(position - 1)])
+                {
+                    previousSlope = (float)(MOMENTUM[position] - MOMENTUM[checked(position - 1)]);
+                }
                 position = checked((short)unchecked(position + 1));
             }
         }

@@ -272,6 +272,7 @@ namespace ProjetoTcc
                 FILES[SELECTEDFILE].FORCE[I - 1].FORCENAME = FILES[SELECTEDFILE].FORCE[I].FORCENAME;
                 FILES[SELECTEDFILE].FORCE[I - 1].GAMA = FILES[SELECTEDFILE].FORCE[I].GAMA;
                 FILES[SELECTEDFILE].FORCE[I - 1].GLOBALFORCE = FILES[SELECTEDFILE].FORCE[I].GLOBALFORCE;
+                FILES[SELECTEDFILE].FORCE[I - 1].TYPE = FILES[SELECTEDFILE].FORCE[I].TYPE;
             }
 
             // After the shift, the old last slot holds a duplicate, so it is cleared before the

@@ -371,9 +371,12 @@ namespace ProjetoTcc
                     {
                         NumMaxEspaco = NumBar;
                     }
-                    // When NumMaxEspaco is 1 this divides by zero and Ah becomes infinite. The
-                    // check for 0 below comes after the division.
-                    Ah = Adisponivel / (NumMaxEspaco - 1);
+                    // With one bar a layer there is no spacing to spread, and Ah keeps
+                    // Ah_Function's value.
+                    if (NumMaxEspaco > 1)
+                    {
+                        Ah = Adisponivel / (NumMaxEspaco - 1);
+                    }
 
                     if (NumMaxEspaco == 0)
                     {
@@ -450,7 +453,10 @@ namespace ProjetoTcc
                         {
                             NumMaxEspaco = TempNumBar;
                         }
-                        Ah = Adisponivel / (NumMaxEspaco - 1);
+                        if (NumMaxEspaco > 1)
+                        {
+                            Ah = Adisponivel / (NumMaxEspaco - 1);
+                        }
 
                         if (NumMaxEspaco == 0)
                         {
