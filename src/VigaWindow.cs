@@ -392,10 +392,11 @@ namespace ProjetoTcc
         private void AddToRecentFiles(string FileName)
         {
             string aux = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
-            int i;
+            int i = System.Array.IndexOf(RECENTFILES.FILEFOLDER, FileName);
             // Moves slots 0 to 4 down one place, working from the end, so slot 5's old entry is
-            // dropped and slot 0 is free for the new path. A path saved again takes another slot.
-            for (i = 5; (i >= 1); (i)--)
+            // dropped and slot 0 is free for the new path. A path already listed starts the
+            // shift at its own slot, so it moves to the top once.
+            for (i = (i < 0) ? 5 : i; (i >= 1); (i)--)
             {
                 RECENTFILES.FILEFOLDER[(int)i] = RECENTFILES.FILEFOLDER[(int)(i - 1)];
             }

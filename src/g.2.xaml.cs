@@ -32,8 +32,8 @@ namespace ProjetoTcc {
                     // Arrays must be sized before OpenFile writes into them; the same call runs in
                     // the no-file branch for that reason.
                     this.RedimVariables();
-                    this.OpenFile(Filename);
                     this.CheckRecentFiles();
+                    this.OpenFile(System.IO.Path.GetFullPath(Filename));
                     this.Draw(false);
                 }
                 catch (Exception ex)
@@ -237,9 +237,8 @@ namespace ProjetoTcc {
                         l = checked((short)(l + 1));
                     }
                     while ((l <= 10));
-                    // FORCE, NODES and MEMBERS are then assigned directly from the next entry,
-                    // after the element-by-element copy above.
-                    this.FILES[checked((i - 1))].FORCE = this.FILES[i].FORCE;
+                    // NODES and MEMBERS are then assigned directly from the next entry; each
+                    // file keeps its own FORCE, copied element by element above.
                     this.FILES[checked((i - 1))].NUMBERFORCES = this.FILES[i].NUMBERFORCES;
                     this.FILES[checked((i - 1))].SELECTEDFORCE = this.FILES[i].SELECTEDFORCE;
                     this.FILES[checked((i - 1))].SELECTEDVALUE = this.FILES[i].SELECTEDVALUE;
@@ -335,8 +334,8 @@ namespace ProjetoTcc {
         }
 
         /// <summary>
-        /// Closes the tab the user clicked, which need not be the selected one. The tab is found by
-        /// comparing headers, then the same shift-down as the menu close runs.
+        /// Closes the tab the user clicked, which need not be the selected one. The tab is found
+        /// among File1 to File10, then the same shift-down as the menu close runs.
         /// </summary>
         private void MainTabClose_Click(object sender, BaseMetroTabControl.TabItemClosingEventArgs e)
         {
@@ -344,46 +343,44 @@ namespace ProjetoTcc {
             // from before the click is restored first.
             this.SELECTEDFILE = this.OLDSELECTEDFILE;
             short num = default(short);
-            // Headers are compared as objects using Visual Basic equality. If two tabs have equal
-            // headers, the lowest-numbered one matches.
-            object closingTabItem = e.ClosingTabItem.Header;
-            if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File1.Header, false))
+            object closingTabItem = e.ClosingTabItem;
+            if (closingTabItem == this.File1)
             {
                 num = 1;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File2.Header, false))
+            else if (closingTabItem == this.File2)
             {
                 num = 2;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File3.Header, false))
+            else if (closingTabItem == this.File3)
             {
                 num = 3;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File4.Header, false))
+            else if (closingTabItem == this.File4)
             {
                 num = 4;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File5.Header, false))
+            else if (closingTabItem == this.File5)
             {
                 num = 5;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File6.Header, false))
+            else if (closingTabItem == this.File6)
             {
                 num = 6;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File7.Header, false))
+            else if (closingTabItem == this.File7)
             {
                 num = 7;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File8.Header, false))
+            else if (closingTabItem == this.File8)
             {
                 num = 8;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File9.Header, false))
+            else if (closingTabItem == this.File9)
             {
                 num = 9;
             }
-            else if (Operators.ConditionalCompareObjectEqual(closingTabItem, this.File10.Header, false))
+            else if (closingTabItem == this.File10)
             {
                 num = 10;
             }
@@ -449,7 +446,6 @@ namespace ProjetoTcc {
                     l = checked((short)(l + 1));
                 }
                 while ((l <= 10));
-                this.FILES[checked((i - 1))].FORCE = this.FILES[i].FORCE;
                 this.FILES[checked((i - 1))].NUMBERFORCES = this.FILES[i].NUMBERFORCES;
                 this.FILES[checked((i - 1))].SELECTEDFORCE = this.FILES[i].SELECTEDFORCE;
                 this.FILES[checked((i - 1))].SELECTEDVALUE = this.FILES[i].SELECTEDVALUE;

@@ -362,6 +362,7 @@ namespace ProjetoTcc {
         private void ChangeSelectedFile(short A) {
 		    checked {
                 SELECTEDFILE = A;
+                OLDSELECTEDFILE = A;
                 short _ForEndCounter42 = 10;
                 for (short I = 1; I <= _ForEndCounter42; I++) {
                     FILES[I].SELECTED = false;

@@ -286,6 +286,8 @@ namespace ProjetoTcc
                     }
 
                     AddToRecentFiles(SAVEPATH); // Adiciona aos recentes
+                    UpdateSelectedData();
+                    Draw(false);
                 }
             }
         }

@@ -117,7 +117,8 @@ namespace ProjetoTcc
 
         private string OPENFILEDATA_NOTUSE;
         /// <summary>
-        /// Stays null until the recent-file list is loaded, so any use before then has to check it.
+        /// A struct, so never null: RedimVariables gives it six empty slots, and CheckRecentFiles
+        /// replaces them with the list read from the "recentfiles" file, when there is one.
         /// </summary>
         private Recentfile RECENTFILES;
         private string LASTSAVEDDIRECTORY;

@@ -234,6 +234,7 @@ namespace ProjetoTcc
                 File loaded = Newtonsoft.Json.JsonConvert.DeserializeObject<File>(a);
                 OPENFILES = OPENFILES + 1;
                 FILES[OPENFILES] = loaded;
+                FILES[OPENFILES].FILEFOLDER = path;
                 // After the increment, OPENFILES equals the new project's slot, which selects the
                 // tab of the same number.
                 switch (OPENFILES)
