@@ -184,6 +184,24 @@ namespace ProjetoTcc
             MainTabControl.TabItemClosingEvent += MainTabClose_Click;
             MainMenuFileExportDXF.Click += MainMenuFileExportDXF_Click;
             MainMenuFileExportPDF.Click += MainMenuFileExportPDF_Click;
+            // Draw reads these items' check state, so a click redraws
+            foreach (var item in new[]
+            {
+                MainMenuDisplayPlantaPilar,
+                MainMenuDisplayPlantaViga,
+                MainMenuDisplayPlantaHatch,
+                MainMenuDisplayStructureItself,
+                MainMenuDisplayStructureForces,
+                MainMenuDisplayStructureRestric,
+                MainMenuDisplaySecaoItself,
+                MainMenuDisplaySecaoBar,
+                MainMenuDisplaySecaoBarPele,
+                MainMenuDisplaySecaoBarEstribo,
+                MainMenuDisplaySecaoBarArea
+            })
+            {
+                item.Click += MainMenuDisplayGrid_Click;
+            }
 
             // File name
             VigaDataGrid = new Grid();
@@ -195,6 +213,8 @@ namespace ProjetoTcc
             // A canvas with no background gets no mouse events
             MainCanvas.Background = Brushes.White;
             MainCanvas.ClipToBounds = true;
+            // CanvasBitmap crops its pictures at (4, 4), where the canvas sits
+            MainCanvas.Margin = new Thickness(4);
 
             // Beam data
             GridDadosViga = new Grid();

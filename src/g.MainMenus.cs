@@ -459,6 +459,7 @@ namespace ProjetoTcc
 
             save.DefaultExt = Extension2;
             save.Filter = Extension + " Files (" + Extension2 + ") |*" + Extension2 + "";
+            save.InitialDirectory = DefaultFolder;
             // Checages e funções de opern
             if (save.ShowDialog() == true)
             {

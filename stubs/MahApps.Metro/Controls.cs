@@ -151,5 +151,12 @@ namespace MahApps.Metro.Controls
             Value = double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? number : (double?)null;
             typing = false;
         }
+
+        // A Value set while the user types, such as a clamp, shows once the box is left
+        protected override void OnLostKeyboardFocus(KeyboardFocusChangedEventArgs e)
+        {
+            base.OnLostKeyboardFocus(e);
+            Text = Value == null ? "" : ((double)Value).ToString(CultureInfo.CurrentCulture);
+        }
     }
 }
