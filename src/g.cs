@@ -359,6 +359,8 @@ namespace ProjetoTcc
                     {
                         NumBar = 2;
                     }
+                    BARRASECTIONPORTAESTRIBO[(int)section].Position = new System.Windows.Point[3]; // Caso contrario a memória aloca toda vez na função que desenha e faz imagem inútil gigantesca que leva um tempo alto para erasea
+                    BarraPortaEstribo_Function(Altura, Largura, Diametro_de_aco, Classe_de_AGressividade, section);
                     var Ah = Ah_Function(Diametro_de_aco, Tipo_De_Brita);
                     var Av = Av_Function(Diametro_de_aco, Tipo_De_Brita);
                     Av = (float)(Math.Round(Av, 2));
@@ -380,7 +382,10 @@ namespace ProjetoTcc
 
                     if (NumMaxEspaco == 0)
                     {
-                        break;
+                        // When no bar fits the width, the section gets none and the next one is designed.
+                        BARRASECTION[(int)section].Position = new System.Windows.Point[1];
+                        BARRAPELESECTION[(int)section].Position = new System.Windows.Point[1];
+                        continue;
                     }
 
                     // Arrays are 1-based, which is why each has NumBar + 1 slots. They are rebuilt
@@ -506,9 +511,6 @@ namespace ProjetoTcc
                     {
                         BARRAPELESECTION[(int)section].Position = new System.Windows.Point[1]; // Caso contrario a memória aloca toda vez na função que desenha e faz imagem inútil gigantesca que leva um tempo alto para erasea
                     }
-
-                    BARRASECTIONPORTAESTRIBO[(int)section].Position = new System.Windows.Point[3]; // Caso contrario a memória aloca toda vez na função que desenha e faz imagem inútil gigantesca que leva um tempo alto para erasea
-                    BarraPortaEstribo_Function(Altura, Largura, Diametro_de_aco, Classe_de_AGressividade, section);
                 }
             }
 
