@@ -218,7 +218,7 @@ namespace ProjetoTcc {
                             answ = answ + "Seção " + Conversions.ToString(I) + ": ";
                             answ = answ + "Wfissuração maior que " + Conversions.ToString(Wlim) + Constants.vbCr;
                         }
-                        if (FILES[SELECTEDFILE].VIGAS[1].Altura > 60d && System.Math.Abs((double)(BARRAPELESECTION[I].Position[1].Y - BARRAPELESECTION[I].Position[2].Y)) < 0.63d) {
+                        if (FILES[SELECTEDFILE].VIGAS[1].Altura > 60d && BARRAPELESECTION[I].Position.Length > 2 && System.Math.Abs((double)(BARRAPELESECTION[I].Position[1].Y - BARRAPELESECTION[I].Position[2].Y)) < 0.63d) {
                             answ = answ + "Seção " + Conversions.ToString(I) + ": ";
                             answ = answ + "Não há espaço suficiente para a armadura de pele " + Constants.vbCr;
                         }

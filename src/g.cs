@@ -380,7 +380,7 @@ namespace ProjetoTcc
                         Ah = Adisponivel / (NumMaxEspaco - 1);
                     }
 
-                    if (NumMaxEspaco == 0)
+                    if (NumMaxEspaco <= 0)
                     {
                         // When no bar fits the width, the section gets none and the next one is designed.
                         BARRASECTION[(int)section].Position = new System.Windows.Point[1];
