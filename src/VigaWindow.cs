@@ -560,7 +560,10 @@ namespace ProjetoTcc
         private void ExportBitmap(System.Windows.Controls.Canvas Canvas, int Type, string FileName = "")
         {
             System.Drawing.Bitmap target_bitmap = CanvasBitmap(Canvas);
-            System.Windows.Clipboard.SetImage(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(target_bitmap.GetHbitmap(), System.IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
+            System.IntPtr hbitmap = target_bitmap.GetHbitmap();
+            System.Windows.Clipboard.SetImage(System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hbitmap, System.IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions()));
+            // The GDI bitmap is the caller's to free once the copy is made.
+            DeleteObject(hbitmap);
             if ((Type == 2))
             {
                 target_bitmap.Save(FileName);
@@ -569,6 +572,9 @@ namespace ProjetoTcc
                 System.Diagnostics.Process.Start(FileName);
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(System.IntPtr hObject);
 
         /// <summary>
         /// The canvas rendered as a bitmap of its own size.

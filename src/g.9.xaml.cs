@@ -273,6 +273,7 @@ namespace ProjetoTcc
                 FILES[SELECTEDFILE].FORCE[I - 1].GAMA = FILES[SELECTEDFILE].FORCE[I].GAMA;
                 FILES[SELECTEDFILE].FORCE[I - 1].GLOBALFORCE = FILES[SELECTEDFILE].FORCE[I].GLOBALFORCE;
                 FILES[SELECTEDFILE].FORCE[I - 1].TYPE = FILES[SELECTEDFILE].FORCE[I].TYPE;
+                FILES[SELECTEDFILE].FORCE[I - 1].ACTIVE = FILES[SELECTEDFILE].FORCE[I].ACTIVE;
             }
 
             // After the shift, the old last slot holds a duplicate, so it is cleared before the

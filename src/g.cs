@@ -620,8 +620,8 @@ namespace ProjetoTcc
         {
             if (MainWindow.IsLoaded)
             {
-                // Clears up to 10000 canvas children before redrawing. RemoveRange throws when the
-                // canvas holds fewer children than the count given.
+                // Clears up to 10000 canvas children before redrawing. RemoveRange trims the count
+                // to the children there are, so a canvas with fewer is cleared all the same.
                 MainCanvas.Children.RemoveRange(0, 10000); // Faz com que o drawing seja deletado.
                 if (OPENFILES != 0)
                 {
