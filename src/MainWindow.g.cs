@@ -4,7 +4,7 @@ namespace ProjetoTcc {
     
     
     #line 1 "..\..\MainWindow.xaml"
-    public partial class g : MahApps.Metro.Controls.MetroWindow {
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow {
         
         
         #line 200 "..\..\MainWindow.xaml"

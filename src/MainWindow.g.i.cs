@@ -6,7 +6,7 @@ using MahApps.Metro.Controls;
 
 namespace ProjetoTcc
 {
-    public partial class g
+    public partial class MainWindow
     {
         internal virtual MetroTabItem File5
         {

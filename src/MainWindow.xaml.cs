@@ -6,7 +6,7 @@ using MahApps.Metro.Controls;
 
 namespace ProjetoTcc
 {
-    public partial class g : MetroWindow
+    public partial class MainWindow : MetroWindow
     {
         private void DrawSections()
         {

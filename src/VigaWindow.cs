@@ -1,6 +1,6 @@
 namespace ProjetoTcc
 {
-    public partial class g : MahApps.Metro.Controls.MetroWindow
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
         /// <summary>
         /// Clamps beam widths so that no span is wider than the supports under it allow. Span i
@@ -148,7 +148,7 @@ namespace ProjetoTcc
         {
             // Does nothing until the main window has loaded, so calls made before then leave every
             // control unchanged.
-            if (MainWindow.IsLoaded)
+            if (IsLoaded)
             {
                 GridScaleX.Value = FILES[(int)SELECTEDFILE].XSCALE;
                 GridScaleY.Value = FILES[(int)SELECTEDFILE].YSCALE;

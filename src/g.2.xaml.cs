@@ -13,7 +13,7 @@ namespace ProjetoTcc {
     using System.Windows.Markup;
     
     
-    public partial class g : MetroWindow {
+    public partial class MainWindow : MetroWindow {
 
         /// <summary>
         /// Hides the grid before anything is loaded, so the window opens empty until a file is

@@ -5,7 +5,7 @@ using System.Windows.Input;
 
 namespace ProjetoTcc
 {
-    public partial class g
+    public partial class MainWindow
     {
         #region Eventos
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace ProjetoTcc
 {
-    public partial class g
+    public partial class MainWindow
     {
         private void CreateNode()
         {

@@ -6,7 +6,7 @@ using System.Windows.Markup;
 
 namespace ProjetoTcc
 {
-    public partial class g : MetroWindow
+    public partial class MainWindow : MetroWindow
     {
         private void InverseGlobal()
         {

@@ -6,7 +6,7 @@ using WPF = System.Windows.Controls;
 
 namespace ProjetoTcc
 {
-    public partial class g : MahApps.Metro.Controls.MetroWindow
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
         #region Functions
 

@@ -6,7 +6,7 @@ using System.Windows.Shapes;
 
 namespace ProjetoTcc
 {
-    public partial class g
+    public partial class MainWindow
     {
         #region Methods
 

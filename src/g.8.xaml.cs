@@ -8,9 +8,9 @@ namespace ProjetoTcc {
     
     
     /// <summary>
-    /// g
+    /// MainWindow
     /// </summary>
-    public partial class g : MahApps.Metro.Controls.MetroWindow
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
         /// <summary>
         /// Function DrawEixoPlantaVert

@@ -5,14 +5,8 @@ using MahApps.Metro.Controls;
 
 namespace ProjetoTcc
 {
-    public partial class g : MetroWindow
+    public partial class MainWindow : MetroWindow
     {
-
-        internal virtual g MainWindow
-        {
-            get { return _MainWindow; }
-            set { _MainWindow = value; }
-        }
 
         internal virtual Menu MainMenu
         {
@@ -109,7 +103,7 @@ namespace ProjetoTcc
         {
             // Checked can fire while the XAML is still being loaded, before the canvas is ready.
             // The IsLoaded test keeps that early event from acting.
-            if (MainWindow.IsLoaded)
+            if (IsLoaded)
             {
                 // The two background colour options are kept mutually exclusive by hand.
                 MainMenuDisplayCorFundoCinza.IsChecked = false;
@@ -119,7 +113,7 @@ namespace ProjetoTcc
 
         private void MainMenuDisplayCorFundoCinza_Checked(object sender, RoutedEventArgs e)
         {
-            if (MainWindow.IsLoaded)
+            if (IsLoaded)
             {
                 MainMenuDisplayCorFundoBranca.IsChecked = false;
                 MainCanvas.Background = Brushes.LightGray;
@@ -695,7 +689,7 @@ namespace ProjetoTcc
 
         private bool CheckTypeOfSender(object sender, string Type, int I)
         {
-            if (!MainWindow.IsLoaded)
+            if (!IsLoaded)
             {
                 return true;
             }

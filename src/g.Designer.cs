@@ -2,7 +2,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace ProjetoTcc {
-    public partial class g : global::MahApps.Metro.Controls.MetroWindow {
+    public partial class MainWindow : global::MahApps.Metro.Controls.MetroWindow {
         private void DrawStructurePoints(float offset) {
             System.Windows.Point Point = new System.Windows.Point(0.0, 0.0);
             checked {

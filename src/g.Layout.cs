@@ -5,12 +5,11 @@ using System.Windows.Media;
 
 namespace ProjetoTcc
 {
-    public partial class g
+    public partial class MainWindow
     {
         // Builds the window layout
         private void InitializeComponent()
         {
-            MainWindow = this;
             Title = "Dimensionamento de Vigas";
             Width = 1200;
             Height = 800;

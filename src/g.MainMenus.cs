@@ -15,7 +15,7 @@ namespace ProjetoTcc
 {
     #pragma warning disable RCS1163, IDE0060
 
-    public partial class g
+    public partial class MainWindow
     {
 
 

@@ -12,7 +12,7 @@ using System.Windows.Controls;
 namespace ProjetoTcc
 {
     #pragma warning disable IDE0060, RCS1163, MA0046, IDE0051
-    public partial class g : MetroWindow
+    public partial class MainWindow : MetroWindow
     {
         // HotKeys - Keyboard Events
         private void MainWindow_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)

@@ -12,7 +12,7 @@ namespace ProjetoTcc
     /// <summary>
     /// Lógica interna para MainWindow.xaml
     /// </summary>
-    public partial class g
+    public partial class MainWindow
     {
         object Checkabcd_Function(float Section, float Size, float NumMaxEspaco, float bw, float BarDiameter, float ah, float av, float ClasseAgressividade, float h)
         {
@@ -618,7 +618,7 @@ namespace ProjetoTcc
 
         private void Draw(bool skip = false)
         {
-            if (MainWindow.IsLoaded)
+            if (IsLoaded)
             {
                 // Clears up to 10000 canvas children before redrawing. RemoveRange trims the count
                 // to the children there are, so a canvas with fewer is cleared all the same.

@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 namespace ProjetoTcc {
-    public partial class g : MahApps.Metro.Controls.MetroWindow {
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow {
         /// <summary>
         /// Menu items with no Click handler in this class are plain field wrappers. Their setters
         /// only store the reference, so replacing the item needs no handler bookkeeping; any

@@ -10,7 +10,7 @@ using Path = System.IO.Path;
 
 namespace ProjetoTcc
 {
-    public partial class g : MahApps.Metro.Controls.MetroWindow
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
         /// <summary>
         /// Upper bound on tabs open at once. FILES is sized from it, and the ten File tab items
@@ -133,7 +133,6 @@ namespace ProjetoTcc
         /// Fields bound to named XAML elements. They are set inside InitializeComponent and are
         /// null before it runs.
         /// </summary>
-        internal g _MainWindow;
         internal Menu _MainMenu;
         internal MenuItem _MainMenuFile;
         internal MenuItem _MainMenuFileNew;
@@ -257,7 +256,7 @@ namespace ProjetoTcc
         internal MahApps.Metro.Controls.NumericUpDown _GridScaleY;
         internal Slider _GridSlider;
 
-        public g()
+        public MainWindow()
         {
             // The handler is attached in the constructor, so it is in place before the window is
             // shown and Loaded fires. Loaded is raised only after InitializeComponent has set the

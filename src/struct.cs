@@ -109,7 +109,7 @@ namespace ProjetoTcc
     }
     #endregion
 
-    public partial class g : MahApps.Metro.Controls.MetroWindow
+    public partial class MainWindow : MahApps.Metro.Controls.MetroWindow
     {
         #region struct
         public async void SaveFunction()
