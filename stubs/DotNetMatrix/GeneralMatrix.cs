@@ -1,6 +1,6 @@
 // Stand-in for the DotNetMatrix library, which the package registry does not serve. It holds
-// only the members that InverseGlobal (src/g.5.xaml.cs) calls, and hands the inversion to
-// MathNet.Numerics.
+// only the members that InverseGlobal (src/MainWindow.Analysis.cs) calls, and hands the
+// inversion to MathNet.Numerics.
 using MathNet.Numerics.LinearAlgebra;
 
 namespace DotNetMatrix

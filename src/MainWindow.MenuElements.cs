@@ -466,8 +466,8 @@ namespace ProjetoTcc {
         
         /// <summary>
         /// The Planta group and its Pilar, Viga and Hatch children, the Structure group and the
-        /// Secao group are stored without handlers. g.Layout.cs hooks the clicks of the checkable
-        /// ones to the redraw, since Draw reads their check state.
+        /// Secao group are stored without handlers. MainWindow.Layout.cs hooks the clicks of the
+        /// checkable ones to the redraw, since Draw reads their check state.
         /// </summary>
         internal virtual System.Windows.Controls.MenuItem MainMenuDisplayPlanta {
             get {
