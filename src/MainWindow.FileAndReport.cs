@@ -6,8 +6,7 @@ namespace ProjetoTcc {
         private void DrawStructurePoints(float offset) {
             System.Windows.Point Point = new System.Windows.Point(0.0, 0.0);
             checked {
-                short _ForEndCounter19 = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 1; I <= _ForEndCounter19; I++) {
+                for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     System.Windows.Point P = new System.Windows.Point();
                     P.X = Point.X * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].XSCALE + FILES[SELECTEDFILE].ORIGIN.X;
                     P.Y = -offset * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].YSCALE + FILES[SELECTEDFILE].ORIGIN.Y;
@@ -110,8 +109,7 @@ namespace ProjetoTcc {
                 Line3.RenderTransform = RT3;
                 AddCanvas(Line3, Center.X - 16, Center.Y + 15);
                 double Func = 0;
-                short _ForEndCounter21 = 5;
-                for (short A = 1; A <= _ForEndCounter21; A++) {
+                for (short A = 1; A <= 5; A++) {
                     if (A == 1) { Func = -6; }
                     if (A == 2) { Func = -3; }
                     if (A == 3) { Func = 0; }
@@ -157,15 +155,13 @@ namespace ProjetoTcc {
                 Text = Text + "Nome da viga: " + FILES[SELECTEDFILE].FILENAME + Constants.vbCr;
                 Text = Text + "Número de apoios: " + Conversions.ToString(FILES[SELECTEDFILE].NUMEROAPOIOS) + Constants.vbCr;
                 Text = Text + Constants.vbCr;
-                short _ForEndCounter31 = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 1; I <= _ForEndCounter31; I++) {
+                for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     Text = Text + "P" + Conversions.ToString(I) + " (" + Conversions.ToString(FILES[SELECTEDFILE].PILARES[I].X) + "/" + Conversions.ToString(FILES[SELECTEDFILE].PILARES[I].Y) + ") - desl " + Conversions.ToString(FILES[SELECTEDFILE].PILARES[I].Desl) + (FILES[SELECTEDFILE].PILARES[I].Cont == true ? 
                         " cont" :
                         "") + Constants.vbCr;
                 }
                 Text = Text + Constants.vbCr;
-                short _ForEndCounter32 = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 0; I <= _ForEndCounter32; I++) {
+                for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     if (FILES[SELECTEDFILE].VIGAS[I].Comprimento > 0.0) {
                         Text = Text + "Vão " + Conversions.ToString(I) + Constants.vbCr;
                         Text = Text + "Alt: " + Conversions.ToString(FILES[SELECTEDFILE].VIGAS[I].Altura) + " / Larg: " + Conversions.ToString(FILES[SELECTEDFILE].VIGAS[I].Largura) + " / Comp: " + Conversions.ToString(FILES[SELECTEDFILE].VIGAS[I].Comprimento) + Constants.vbCr;
@@ -180,8 +176,7 @@ namespace ProjetoTcc {
                 else { DiamArmad = FILES[SELECTEDFILE].DIAMETROACO; }
                 DiamArmad /= 100f;
                 Text = Text + Constants.vbCr;
-                short _ForEndCounter33 = 500;
-                for (short I = 0; I <= _ForEndCounter33; I++) {
+                for (short I = 0; I <= MAXSECTION; I++) {
                     if ((FILES[SELECTEDFILE].GLOBALHEIGHT) && (FILES[SELECTEDFILE].GLOBALWIDTH) && IMPORTANTSECTIONS[I] != 0.0f) {
                         Text = Text + "Seção " + Conversions.ToString(I) + ":" + Constants.vbCr;
                         Text = Text + "X: " + Conversions.ToString(IMPORTANTSECTIONS[I] / 100f) + " m / M: " + Conversions.ToString(System.Math.Round(-MOMENTUM[(int)System.Math.Round((double)IMPORTANTSECTIONS[I])], 2)) + " kN.m" + Constants.vbCr;
@@ -207,8 +202,7 @@ namespace ProjetoTcc {
                 if (FILES[SELECTEDFILE].CLASSEAGRESSIVIDADE == 2) { Wlim = 0.3f; }
                 if (FILES[SELECTEDFILE].CLASSEAGRESSIVIDADE == 3) { Wlim = 0.3f; }
                 if (FILES[SELECTEDFILE].CLASSEAGRESSIVIDADE == 4) { Wlim = 0.2f; }
-                short _ForEndCounter36 = 500;
-                for (short I = 0; I <= _ForEndCounter36; I++) {
+                for (short I = 0; I <= MAXSECTION; I++) {
                     if ((FILES[SELECTEDFILE].GLOBALHEIGHT) && (FILES[SELECTEDFILE].GLOBALWIDTH) && (IMPORTANTSECTIONS[I] != 0.0f)) {
                         if (DREALSECTIONS[I] < DMINSECTIONS[I]) {
                             answ = answ + "Seção " + Conversions.ToString(I) + ": ";
@@ -267,26 +261,23 @@ namespace ProjetoTcc {
 
         //Refresh all Variables
         private void RedimVariables() {
-            short _ForEndCounter37 = 10;
-            short FileIndex219 = 0;
+            short FileIndex = 0;
             do {
                 checked {
-                    FILES[FileIndex219].PILARES = new Pilar[21];
-                    FILES[FileIndex219].VIGAS = new Viga[23];
-                    FILES[FileIndex219].FORCE = new Force[11];
-                    short _ForEndCounter38 = 10;
-                    for (short W = 0; W <= _ForEndCounter38; W++) {
-                        FILES[FileIndex219].FORCE[W].VALUE = new float[23];
+                    FILES[FileIndex].PILARES = new Pilar[MAXPILAR + 1];
+                    FILES[FileIndex].VIGAS = new Viga[MAXVIGA + 1];
+                    FILES[FileIndex].FORCE = new Force[MAXFORCE + 1];
+                    for (short W = 0; W <= MAXFORCE; W++) {
+                        FILES[FileIndex].FORCE[W].VALUE = new float[MAXVIGA + 1];
                     }
-                    FILES[FileIndex219].NODES = new Node[63];
-                    FILES[FileIndex219].MEMBERS = new Member[69];
-                    short _ForEndCounter39 = 68;
-                    for (short w = 0; w <= _ForEndCounter39; w++) {
-                        FILES[FileIndex219].MEMBERS[w].MatrizRig = new double[5, 5];
+                    FILES[FileIndex].NODES = new Node[63];
+                    FILES[FileIndex].MEMBERS = new Member[69];
+                    for (short w = 0; w <= 68; w++) {
+                        FILES[FileIndex].MEMBERS[w].MatrizRig = new double[5, 5];
                     }
                 }
-                ++FileIndex219;
-            } while (FileIndex219 <= _ForEndCounter37);
+                ++FileIndex;
+            } while (FileIndex <= MAXFILES);
             checked {
                 RECENTFILES.FILEFOLDER = new string[6];
             }
@@ -294,63 +285,62 @@ namespace ProjetoTcc {
 	
         private void CreateNewFile(short I) {
             checked {
-                ref File tempRefParam = ref FILES[I];
-                tempRefParam.FILENAME = "ZeroFile";
-                tempRefParam.SELECTED = false;
-                tempRefParam.SAVED = false;
-                tempRefParam.SCALE = 5;
-                tempRefParam.XSCALE = 1;
-                tempRefParam.YSCALE = 1;
-                tempRefParam.ORIGIN = new System.Windows.Point(100 * tempRefParam.SCALE, 0.67 * MainCanvas.ActualHeight);
-                tempRefParam.NUMEROAPOIOS = 2;
-                tempRefParam.SELECTEDPILAR = 1;
-                tempRefParam.SELECTEDVAO = 1;
-                tempRefParam.FILEFOLDER = "";
-                tempRefParam.PILARES[1].X = 20;
-                tempRefParam.PILARES[1].Y = 20;
-                tempRefParam.PILARES[1].Desl = 0;
-                tempRefParam.PILARES[1].Cont = false;
-                tempRefParam.PILARES[2].X = 20;
-                tempRefParam.PILARES[2].Y = 20;
-                tempRefParam.PILARES[2].Desl = 0;
-                tempRefParam.PILARES[2].Cont = false;
-                tempRefParam.VIGAS[0].Altura = 20;
-                tempRefParam.VIGAS[0].Largura = 20;
-                tempRefParam.VIGAS[0].Comprimento = 0;	
-                tempRefParam.VIGAS[1].Altura = 20;
-                tempRefParam.VIGAS[1].Largura = 20;
-                tempRefParam.VIGAS[1].Comprimento = 200;
-                tempRefParam.VIGAS[2].Altura = 20;
-                tempRefParam.VIGAS[2].Largura = 20;
-                tempRefParam.VIGAS[2].Comprimento = 0;
-                tempRefParam.GLOBALHEIGHT = false;
-                tempRefParam.GLOBALWIDTH = false;
-                tempRefParam.GLOBALPILAR = false;
-                tempRefParam.NUMBERFORCES = 0;
-                tempRefParam.SELECTEDFORCE = 0;
-                tempRefParam.FORCE[0].FORCENAME = "Peso Próprio";
-                tempRefParam.SELECTEDVALUE = 1;
-                tempRefParam.FORCE[0].ACTIVE = true;
-                tempRefParam.FORCE[0].TYPE = 1;
-                tempRefParam.FORCE[0].GAMA = 1.4f;
-                tempRefParam.TIPOCONCRETO = 20;
-                tempRefParam.TIPOACO = 50;
-                tempRefParam.DIAMETROACO = 0;
-                tempRefParam.TIPOBRITA = 2;
-                tempRefParam.CLASSEAGRESSIVIDADE = 2;
-                short ActiveFiledd = SELECTEDFILE;
+                ref File NewFile = ref FILES[I];
+                NewFile.FILENAME = "ZeroFile";
+                NewFile.SELECTED = false;
+                NewFile.SAVED = false;
+                NewFile.SCALE = 5;
+                NewFile.XSCALE = 1;
+                NewFile.YSCALE = 1;
+                NewFile.ORIGIN = new System.Windows.Point(100 * NewFile.SCALE, 0.67 * MainCanvas.ActualHeight);
+                NewFile.NUMEROAPOIOS = 2;
+                NewFile.SELECTEDPILAR = 1;
+                NewFile.SELECTEDVAO = 1;
+                NewFile.FILEFOLDER = "";
+                NewFile.PILARES[1].X = 20;
+                NewFile.PILARES[1].Y = 20;
+                NewFile.PILARES[1].Desl = 0;
+                NewFile.PILARES[1].Cont = false;
+                NewFile.PILARES[2].X = 20;
+                NewFile.PILARES[2].Y = 20;
+                NewFile.PILARES[2].Desl = 0;
+                NewFile.PILARES[2].Cont = false;
+                NewFile.VIGAS[0].Altura = 20;
+                NewFile.VIGAS[0].Largura = 20;
+                NewFile.VIGAS[0].Comprimento = 0;	
+                NewFile.VIGAS[1].Altura = 20;
+                NewFile.VIGAS[1].Largura = 20;
+                NewFile.VIGAS[1].Comprimento = 200;
+                NewFile.VIGAS[2].Altura = 20;
+                NewFile.VIGAS[2].Largura = 20;
+                NewFile.VIGAS[2].Comprimento = 0;
+                NewFile.GLOBALHEIGHT = false;
+                NewFile.GLOBALWIDTH = false;
+                NewFile.GLOBALPILAR = false;
+                NewFile.NUMBERFORCES = 0;
+                NewFile.SELECTEDFORCE = 0;
+                NewFile.FORCE[0].FORCENAME = "Peso Próprio";
+                NewFile.SELECTEDVALUE = 1;
+                NewFile.FORCE[0].ACTIVE = true;
+                NewFile.FORCE[0].TYPE = 1;
+                NewFile.FORCE[0].GAMA = 1.4f;
+                NewFile.TIPOCONCRETO = 20;
+                NewFile.TIPOACO = 50;
+                NewFile.DIAMETROACO = 0;
+                NewFile.TIPOBRITA = 2;
+                NewFile.CLASSEAGRESSIVIDADE = 2;
+                short ActiveFile = SELECTEDFILE;
                 SELECTEDFILE = I;
                 CalcA1A2();
                 CalcSelfWeightValue();
                 UpdateSelectedData();
-                SELECTEDFILE = ActiveFiledd;
+                SELECTEDFILE = ActiveFile;
             }
         }
 	
         private void CalcSelfWeightValue() {
             checked {
-                short TL = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 0; I <= TL; I++) {
+                for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     FILES[SELECTEDFILE].FORCE[0].VALUE[I] = (float)(DENSIDADECONCRETO * (FILES[SELECTEDFILE].VIGAS[I].Altura / 100d) * (FILES[SELECTEDFILE].VIGAS[I].Largura / 100d));
                     if (FILES[SELECTEDFILE].VIGAS[I].Comprimento == 0d) {
                         FILES[SELECTEDFILE].FORCE[0].VALUE[I] = 0.0f;
@@ -363,8 +353,7 @@ namespace ProjetoTcc {
 		    checked {
                 SELECTEDFILE = A;
                 OLDSELECTEDFILE = A;
-                short _ForEndCounter42 = 10;
-                for (short I = 1; I <= _ForEndCounter42; I++) {
+                for (short I = 1; I <= MAXFILES; I++) {
                     FILES[I].SELECTED = false;
                 }
                 FILES[SELECTEDFILE].SELECTED = true;
@@ -570,16 +559,14 @@ namespace ProjetoTcc {
 	    private void ChangeYVaoGlobal() {
             float Mim = 1000;
             checked {
-                short TL = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 1; I <= TL; I++) {
+                for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     Mim = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), Mim);
                 }
                 if (YVao.Value > Mim) {
                     YVao.Value = Mim;
                 }
                 else { Mim = (float)YVao.Value; }
-                short _ForEndCounter45 = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 0; I <= _ForEndCounter45; I++) {
+                for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     FILES[SELECTEDFILE].VIGAS[I].Largura = Mim;
                 }
             }
@@ -587,16 +574,14 @@ namespace ProjetoTcc {
 	    private void ChangeYVaoGlobalPilar() {
             float Mim = 1000;
             checked {
-                short TL = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 1; I <= TL; I++) {
+                for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     Mim = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), Mim);
                 }
                 if (YVao.Value > Mim) {
                     YVao.Value = Mim;
                 }
                 else { Mim = (float)YVao.Value; }
-                short _ForEndCounter47 = (short)FILES[SELECTEDFILE].NUMEROAPOIOS;
-                for (short I = 0; I <= _ForEndCounter47; I++) {
+                for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
                     if (FILES[SELECTEDFILE].VIGAS[I].Largura > Mim) {
                         FILES[SELECTEDFILE].VIGAS[I].Largura = Mim;
                     }
