@@ -218,7 +218,7 @@ namespace ProjetoTcc
         private Force CalcMaxForce()
         {
             Force result = default(Force);
-            result.VALUE = new float[23];
+            result.VALUE = new float[MAXVIGA + 1];
             short lastSupport = checked((short)FILES[(int)SELECTEDFILE].NUMEROAPOIOS);
             short support = 0;
             while (support <= lastSupport)
@@ -261,7 +261,7 @@ namespace ProjetoTcc
                 IMPORTANTSECTIONS[(int)index] = 0f;
                 index = checked((short)unchecked(index + 1));
             }
-            while (index <= 500);
+            while (index <= MAXSECTION);
             short lastPosition = checked((short)Math.Round(span));
             short position = 1;
             while (position <= lastPosition)

@@ -85,7 +85,7 @@ namespace ProjetoTcc
                 }
                 // At I == 20 the loop exits before reading PILARES[I + 1] and VALUE[I + 1]. For
                 // any other last pass those arrays must still hold an entry past NUMEROAPOIOS.
-                if (I == 20) break;
+                if (I == MAXPILAR) break;
                 Pont.X += FILES[SELECTEDFILE].PILARES[I + 1].X / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
                 // The height is recomputed for the next span's own load, so each span's line sits
                 // at its own level.
@@ -185,7 +185,7 @@ namespace ProjetoTcc
                 AddCanvas(l, 0, 0);
 
                 //caso já tenha atingido o último apoio é necessário pular o desenho do pilar e sair do laço
-                if (I == 20) break;
+                if (I == MAXPILAR) break;
 
                 //ajusta pont para o próximo pilar/viga e refaz cálculo de Y para novo ponto
                 Pont.X += FILES[SELECTEDFILE].PILARES[I + 1].X / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
@@ -222,7 +222,7 @@ namespace ProjetoTcc
                 AddCanvas(l, 0, 0);
 
                 //caso já tenha atingido o último apoio é necessário pular o desenho do pilar e sair do laço
-                if (I == 20) break;
+                if (I == MAXPILAR) break;
 
                 //ajusta pont para o próximo pilar/viga e refaz cálculo de Y para novo ponto
                 Pont.X += FILES[SELECTEDFILE].PILARES[I + 1].X / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
@@ -322,7 +322,7 @@ namespace ProjetoTcc
                 l.Stroke = new SolidColorBrush(Colors.Black);
                 l.IsHitTestVisible = false;
                 AddCanvas(l, 0, 0);
-                if (I == 20) break;
+                if (I == MAXPILAR) break;
                 Pont.X += (FILES[SELECTEDFILE].VIGAS[I].Comprimento + FILES[SELECTEDFILE].PILARES[I + 1].X) / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
             }
         }
@@ -368,7 +368,7 @@ namespace ProjetoTcc
                 l.Stroke = new SolidColorBrush(Colors.Black);
                 l.IsHitTestVisible = false;
                 if (FILES[SELECTEDFILE].PILARES[I].Cont) AddCanvas(l, 0, 0);
-                if (I == 20) break;
+                if (I == MAXPILAR) break;
                 Pont.X += (FILES[SELECTEDFILE].VIGAS[I].Comprimento + FILES[SELECTEDFILE].PILARES[I + 1].X) / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
             }
         }

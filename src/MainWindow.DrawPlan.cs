@@ -621,7 +621,7 @@ namespace ProjetoTcc {
                 Linhs.IsHitTestVisible = false;
                 //Adds the line to canvas
                 this.AddCanvas(Linhs, 0, 0);
-                if ((i == 20))
+                if ((i == MAXPILAR))
                 {
                     break;
                 }
@@ -687,7 +687,7 @@ namespace ProjetoTcc {
                 Linhi.IsHitTestVisible = false;
                 //Adds the line to canvas
                 this.AddCanvas(Linhi, 0, 0);
-                if ((i == 20))
+                if ((i == MAXPILAR))
                 {
                     break;
                 }

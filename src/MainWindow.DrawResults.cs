@@ -161,7 +161,7 @@ namespace ProjetoTcc
             I = 1;
             // The peak absolute moment is taken only over IMPORTANTSECTIONS[1..500], not over
             // every sample. All ordinates are normalised by this peak.
-            while (I <= 500)
+            while (I <= MAXSECTION)
             {
                 if (Math.Abs(MOMENTUM[(int)Math.Round(IMPORTANTSECTIONS[I])]) > MomentumMax)
                 {
@@ -237,7 +237,7 @@ namespace ProjetoTcc
                             break;
                         }
                         I1 = (short)(I1 + 1);
-                    } while (I1 <= 500);
+                    } while (I1 <= MAXSECTION);
                     if (!Found)
                     {
                         Line LinhaCorte = new Line();
@@ -457,7 +457,7 @@ namespace ProjetoTcc
                     }
                 }
                 // The loop stops at span 20, before reading PILARES[I + 1] and VALUE[I + 1].
-                if (I == 20)
+                if (I == MAXPILAR)
                 {
                     break;
                 }

@@ -35,7 +35,7 @@ namespace ProjetoTcc
                 Point1ST.X += FILES[SELECTEDFILE].VIGAS[i].Comprimento / 10.0 * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE;
                 // The break sits between the two additions, so when i reaches 20 the span length
                 // is added but PILARES[21] is never read.
-                if (i == 20)
+                if (i == MAXPILAR)
                 {
                     break;
                 }
@@ -49,7 +49,7 @@ namespace ProjetoTcc
             // IMPORTANTSECTIONS holds positions that are rounded to index MOMENTUM. Only sections
             // with nonzero moment are drawn, but the 4-unit gap at the loop end is added for every
             // i, so skipped sections still leave space.
-            for (short i = 1; i <= 500; i++)
+            for (short i = 1; i <= MAXSECTION; i++)
             {
                 if (MOMENTUM[(int)Math.Round(IMPORTANTSECTIONS[i])] != 0)
                 {

@@ -24,7 +24,7 @@ namespace ProjetoTcc
         {
             // The tab strip holds exactly ten slots (File1..File10), so ten open files is the hard
             // limit for New, Open and Open Recent alike.
-            if (OPENFILES == 10) // Se um algum número máximo de arquivos é aberto, não faz nada
+            if (OPENFILES == MAXFILES) // Se um algum número máximo de arquivos é aberto, não faz nada
             {
                 await DialogManager.ShowMessageAsync(this, "Número máximo de arquivos abertos simultâneamente alcançado", "Por favor, salve um de seus trabalhos e feche-o para poder criar um novo", MessageDialogStyle.Affirmative);
             }
@@ -38,7 +38,7 @@ namespace ProjetoTcc
                 // files. With "Viga-1" and "Viga-3" open, the result is "Viga-2".
                 checked
                 {
-                    for (short filescount = 1; filescount <= 10; filescount++)
+                    for (short filescount = 1; filescount <= MAXFILES; filescount++)
                     {
                         filename = "Viga-" + Conversions.ToString(filescount);
                         // Scans the already-open files from the highest index down. The count was
@@ -150,7 +150,7 @@ namespace ProjetoTcc
         public async void MainMenuFileOpen_Click(object sender, RoutedEventArgs e)
         {
             // Same ten-file limit as for New, checked before the dialog is shown.
-            if (OPENFILES == 10) // Se um algum número máximo de arquivos é aberto, não faz nada
+            if (OPENFILES == MAXFILES) // Se um algum número máximo de arquivos é aberto, não faz nada
             {
                 await DialogManager.ShowMessageAsync(this, "Número máximo de arquivos abertos simultâneamente alcançado", "Por favor, salve um de seus trabalhos e feche-o para poder criar um novo", MessageDialogStyle.Affirmative);
             }
@@ -485,7 +485,7 @@ namespace ProjetoTcc
         // Open a file through program browser
         public async void MainMenuFileOpenRecent_Click(object sender, RoutedEventArgs e)
         {
-            if (OPENFILES == 10) // Se um algum número máximo de arquivos é aberto, não faz nada
+            if (OPENFILES == MAXFILES) // Se um algum número máximo de arquivos é aberto, não faz nada
             {
                 await DialogManager.ShowMessageAsync(this, "Número máximo de arquivos abertos simultâneamente alcançado", "Por favor, salve um de seus trabalhos e feche-o para poder criar um novo", MessageDialogStyle.Affirmative);
             }

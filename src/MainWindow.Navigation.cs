@@ -197,7 +197,7 @@ namespace ProjetoTcc {
                         // Support arrays are walked over indices 0 to 20 inclusive.
                         j = checked((short)(j + 1));
                     }
-                    while ((j <= 20));
+                    while ((j <= MAXPILAR));
                     this.FILES[checked((i - 1))].SELECTED = this.FILES[i].SELECTED;
                     short k = 0;
                     do
@@ -208,7 +208,7 @@ namespace ProjetoTcc {
                         // Beam span arrays are walked over indices 0 to 22 inclusive.
                         k = checked((short)(k + 1));
                     }
-                    while ((k <= 22));
+                    while ((k <= MAXVIGA));
                     this.FILES[checked((i - 1))].GLOBALHEIGHT = this.FILES[i].GLOBALHEIGHT;
                     this.FILES[checked((i - 1))].GLOBALWIDTH = this.FILES[i].GLOBALWIDTH;
                     this.FILES[checked((i - 1))].GLOBALPILAR = this.FILES[i].GLOBALPILAR;
@@ -233,10 +233,10 @@ namespace ProjetoTcc {
                             this.FILES[checked((i - 1))].FORCE[l].VALUE[m] = this.FILES[i].FORCE[l].VALUE[m];
                             m = checked((short)(m + 1));
                         }
-                        while ((m <= 22));
+                        while ((m <= MAXVIGA));
                         l = checked((short)(l + 1));
                     }
-                    while ((l <= 10));
+                    while ((l <= MAXFORCE));
                     // NODES and MEMBERS are then assigned directly from the next entry; each
                     // file keeps its own FORCE, copied element by element above.
                     this.FILES[checked((i - 1))].NUMBERFORCES = this.FILES[i].NUMBERFORCES;
@@ -409,7 +409,7 @@ namespace ProjetoTcc {
                     this.FILES[checked((i - 1))].PILARES[j].Cont = this.FILES[i].PILARES[j].Cont;
                     j = checked((short)(j + 1));
                 }
-                while ((j <= 20));
+                while ((j <= MAXPILAR));
                 this.FILES[checked((i - 1))].SELECTED = this.FILES[i].SELECTED;
                 short k = 0;
                 do
@@ -419,7 +419,7 @@ namespace ProjetoTcc {
                     this.FILES[checked((i - 1))].VIGAS[k].Comprimento = this.FILES[i].VIGAS[k].Comprimento;
                     k = checked((short)(k + 1));
                 }
-                while ((k <= 22));
+                while ((k <= MAXVIGA));
                 this.FILES[checked((i - 1))].GLOBALHEIGHT = this.FILES[i].GLOBALHEIGHT;
                 this.FILES[checked((i - 1))].GLOBALWIDTH = this.FILES[i].GLOBALWIDTH;
                 this.FILES[checked((i - 1))].GLOBALPILAR = this.FILES[i].GLOBALPILAR;
@@ -442,10 +442,10 @@ namespace ProjetoTcc {
                         this.FILES[checked((i - 1))].FORCE[l].VALUE[m] = this.FILES[i].FORCE[l].VALUE[m];
                         m = checked((short)(m + 1));
                     }
-                    while ((m <= 22));
+                    while ((m <= MAXVIGA));
                     l = checked((short)(l + 1));
                 }
-                while ((l <= 10));
+                while ((l <= MAXFORCE));
                 this.FILES[checked((i - 1))].NUMBERFORCES = this.FILES[i].NUMBERFORCES;
                 this.FILES[checked((i - 1))].SELECTEDFORCE = this.FILES[i].SELECTEDFORCE;
                 this.FILES[checked((i - 1))].SELECTEDVALUE = this.FILES[i].SELECTEDVALUE;
@@ -535,7 +535,7 @@ namespace ProjetoTcc {
         /// </summary>
         private void ApoioPosterior_Click(object sender, RoutedEventArgs e)
         {
-            if ((this.FILES[this.SELECTEDFILE].NUMEROAPOIOS != 20))
+            if ((this.FILES[this.SELECTEDFILE].NUMEROAPOIOS != MAXPILAR))
             {
                 float altura;
                 // When the global height or width box is checked, the new spans copy span 1.
@@ -666,7 +666,7 @@ namespace ProjetoTcc {
         private void PilarPosterior_Click(object sender, RoutedEventArgs e)
         {
             // Stepping stops at the last support or at 20, whichever comes first.
-            if (!((this.FILES[this.SELECTEDFILE].SELECTEDPILAR == 20) | (this.FILES[this.SELECTEDFILE].SELECTEDPILAR == this.FILES[this.SELECTEDFILE].NUMEROAPOIOS)))
+            if (!((this.FILES[this.SELECTEDFILE].SELECTEDPILAR == MAXPILAR) | (this.FILES[this.SELECTEDFILE].SELECTEDPILAR == this.FILES[this.SELECTEDFILE].NUMEROAPOIOS)))
             {
                 this.FILES[this.SELECTEDFILE].SELECTEDPILAR = checked((short)(this.FILES[this.SELECTEDFILE].SELECTEDPILAR + 1));
                 this.VigaTabItemNumPilar.Text = Conversions.ToString(this.FILES[this.SELECTEDFILE].SELECTEDPILAR);

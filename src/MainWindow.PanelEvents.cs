@@ -201,7 +201,7 @@ namespace ProjetoTcc
         {
             // At most 10 named loads are allowed, and the button does nothing once that limit is
             // reached.
-            if (FILES[SELECTEDFILE].NUMBERFORCES == 10)
+            if (FILES[SELECTEDFILE].NUMBERFORCES == MAXFORCE)
             {
                 return;
             }
@@ -292,7 +292,7 @@ namespace ProjetoTcc
             FILES[SELECTEDFILE].FORCE[I].FORCENAME = "";
             FILES[SELECTEDFILE].FORCE[I].GAMA = 0f;
             FILES[SELECTEDFILE].FORCE[I].GLOBALFORCE = false;
-            for (int J = 0; J <= 20; J++)
+            for (int J = 0; J <= MAXPILAR; J++)
             {
                 FILES[SELECTEDFILE].FORCE[I].VALUE[J] = 0f;
             }
@@ -424,7 +424,7 @@ namespace ProjetoTcc
         private void GlobalLoadChange()
         {
             // Slots 0 to 22 are filled, including slots beyond the spans in use.
-            for (int I = 0; I <= 22; I++)
+            for (int I = 0; I <= MAXVIGA; I++)
             {
                 FILES[SELECTEDFILE].FORCE[FILES[SELECTEDFILE].SELECTEDFORCE].VALUE[I] = (float)CargaVao.Value.Value;
             }
@@ -435,7 +435,7 @@ namespace ProjetoTcc
         /// </summary>
         private void GlobalLoadReChange()
         {
-            for (int I = FILES[SELECTEDFILE].NUMEROAPOIOS + 1; I <= 22; I++)
+            for (int I = FILES[SELECTEDFILE].NUMEROAPOIOS + 1; I <= MAXVIGA; I++)
             {
                 FILES[SELECTEDFILE].FORCE[FILES[SELECTEDFILE].SELECTEDFORCE].VALUE[I] = 0f;
             }

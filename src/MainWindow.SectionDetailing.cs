@@ -306,7 +306,7 @@ namespace ProjetoTcc
             REACHEDMAXAS = false;
             // Goes through all 501 slots and resets their results first, so sections that are no
             // longer important do not keep stale values.
-            for (short section = 0; section != 500 + 1; section++)
+            for (short section = 0; section != MAXSECTION + 1; section++)
             {
                 DMINSECTIONS[(int)section] = 0;
                 KMDSECTIONS[(int)section] = 0;

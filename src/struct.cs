@@ -205,7 +205,7 @@ namespace ProjetoTcc
         {
             // Only ten tabs, File1 to File10, exist, so a project beyond OPENFILES == 10 has no
             // tab to show it.
-            if (OPENFILES == 10)
+            if (OPENFILES == MAXFILES)
             {
                 string titulo = "Número máximo de arquivos abertos simultâneamente alcançado";
                 string texto = "Por favor, salve um de seus trabalhos e feche-o para poder criar um novo";
