@@ -140,7 +140,7 @@ namespace ProjetoTcc
         /// The side view is drawn with the beam top at OFFSET. It uses 60 when SCALE is exactly 1
         /// and 40 otherwise.
         /// </summary>
-        private void DrawStrutctureVista()
+        private void DrawStructureVista()
         {
             // All pieces below share this offset, so their joints meet. Changing it in only one
             // call would misalign the beam and the columns.
@@ -284,7 +284,7 @@ namespace ProjetoTcc
             Pont.X = -(FILES[SELECTEDFILE].PILARES[1].X / 2d) / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE + FILES[SELECTEDFILE].ORIGIN.X;
             // All column lines end 5 units below the deepest beam, so every column reaches the
             // same base level.
-            float fY = (float)((offset + 5 + GetMaxHeigt() / 10f) * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].YSCALE + FILES[SELECTEDFILE].ORIGIN.Y);
+            float fY = (float)((offset + 5 + GetMaxHeight() / 10f) * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].YSCALE + FILES[SELECTEDFILE].ORIGIN.Y);
             for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++)
             {
                 //--------------------------pilar inferior----------------------
@@ -308,7 +308,7 @@ namespace ProjetoTcc
             Point Pont = new Point();
             // This starts at the right face of column 1: half its width right of ORIGIN.X.
             Pont.X = FILES[SELECTEDFILE].PILARES[1].X / 2d / 10d * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE + FILES[SELECTEDFILE].ORIGIN.X;
-            float fY = (float)((offset + 5 + GetMaxHeigt() / 10f) * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].YSCALE + FILES[SELECTEDFILE].ORIGIN.Y);
+            float fY = (float)((offset + 5 + GetMaxHeight() / 10f) * FILES[SELECTEDFILE].SCALE * FILES[SELECTEDFILE].YSCALE + FILES[SELECTEDFILE].ORIGIN.Y);
             for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++)
             {
                 //--------------------------pilar inferior----------------------

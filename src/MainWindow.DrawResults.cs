@@ -30,10 +30,10 @@ namespace ProjetoTcc
             // The Width property takes the value built with XSCALE and the Height property takes
             // the value built with YSCALE, so the circle becomes an ellipse when the axis scales
             // differ.
-            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            Ellipse.Width = Height;
-            Ellipse.Height = Width;
+            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            Ellipse.Width = Width;
+            Ellipse.Height = Height;
             Ellipse.Stroke = new SolidColorBrush(Colors.Black);
             Ellipse.IsHitTestVisible = false;
             // The sign of the moment at the section's important point picks the face the bars are
@@ -45,11 +45,11 @@ namespace ProjetoTcc
                 // Subtracting half the size centres the circle on the bar position instead of
                 // placing its corner there. Positions are divided by 10 like every other length
                 // here.
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
             }
             else
             {
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRASECTIONPORTAESTRIBO[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
             }
         }
 
@@ -61,19 +61,19 @@ namespace ProjetoTcc
         {
             Ellipse Ellipse = new Ellipse();
             float Diametro = this.DIAMETROESTRIBO / 100;
-            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            Ellipse.Width = Height;
-            Ellipse.Height = Width;
+            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            Ellipse.Width = Width;
+            Ellipse.Height = Height;
             Ellipse.Stroke = new SolidColorBrush(Colors.Black);
             Ellipse.IsHitTestVisible = false;
             if (MOMENTUM[(int)Math.Round(IMPORTANTSECTIONS[Section])] < 0)
             {
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
             }
             else
             {
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRAPELESECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
             }
         }
 
@@ -90,19 +90,19 @@ namespace ProjetoTcc
                 Diametro = 125;
             }
             Diametro = Diametro / 100;
-            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
-            Ellipse.Width = Height;
-            Ellipse.Height = Width;
+            float Width = (float)(((Diametro / 10) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            float Height = (float)(((Diametro / 10) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+            Ellipse.Width = Width;
+            Ellipse.Height = Height;
             Ellipse.Stroke = new SolidColorBrush(Colors.Black);
             Ellipse.IsHitTestVisible = false;
             if (MOMENTUM[(int)Math.Round(IMPORTANTSECTIONS[Section])] < 0)
             {
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
             }
             else
             {
-                AddCanvas(Ellipse, (X - (Height / 2)) + (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Width / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
+                AddCanvas(Ellipse, (X - (Width / 2)) + (((BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].X / 10d) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - (Height / 2)) - ((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale + (BARRASECTION[Section].Position[(int)Math.Round(BarNumber)].Y / 10d * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE * MainScale);
             }
         }
 
@@ -112,22 +112,22 @@ namespace ProjetoTcc
         /// </summary>
         private void DrawWArea(int Section, float BarNumber, float X, float Y, float MainScale)
         {
-            Rectangle Ellipse = new Rectangle();
-            double Height = ((((BARRASECTION[Section].b[(int)Math.Round(BarNumber)] - BARRASECTION[Section].a[(int)Math.Round(BarNumber)]) / 10f) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale;
-            double Width = ((((BARRASECTION[Section].c[(int)Math.Round(BarNumber)] - BARRASECTION[Section].d[(int)Math.Round(BarNumber)]) / 10f) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale;
-            Ellipse.Width = Height;
-            Ellipse.Height = Width;
-            Ellipse.Stroke = new SolidColorBrush(Colors.Black);
-            Ellipse.IsHitTestVisible = false;
+            Rectangle Area = new Rectangle();
+            double Width = ((((BARRASECTION[Section].b[(int)Math.Round(BarNumber)] - BARRASECTION[Section].a[(int)Math.Round(BarNumber)]) / 10f) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale;
+            double Height = ((((BARRASECTION[Section].c[(int)Math.Round(BarNumber)] - BARRASECTION[Section].d[(int)Math.Round(BarNumber)]) / 10f) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale;
+            Area.Width = Width;
+            Area.Height = Height;
+            Area.Stroke = new SolidColorBrush(Colors.Black);
+            Area.IsHitTestVisible = false;
             // For a negative moment, the rectangle's bottom edge sits d above Y. Otherwise it is
             // placed from Y + d, shifted up by the beam height of VIGAS[1].
             if (MOMENTUM[(int)Math.Round(IMPORTANTSECTIONS[Section])] < 0)
             {
-                AddCanvas(Ellipse, X + ((BARRASECTION[Section].a[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - Ellipse.Height) - ((BARRASECTION[Section].d[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
+                AddCanvas(Area, X + ((BARRASECTION[Section].a[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, (Y - Area.Height) - ((BARRASECTION[Section].d[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale);
             }
             else
             {
-                AddCanvas(Ellipse, X + ((BARRASECTION[Section].a[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, ((Y + (((BARRASECTION[Section].d[(int)Math.Round(BarNumber)] / 10f) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale) - (((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale));
+                AddCanvas(Area, X + ((BARRASECTION[Section].a[(int)Math.Round(BarNumber)] / 10f * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale, ((Y + (((BARRASECTION[Section].d[(int)Math.Round(BarNumber)] / 10f) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale) - (((FILES[SELECTEDFILE].VIGAS[1].Altura / 10d) * FILES[SELECTEDFILE].YSCALE) * FILES[SELECTEDFILE].SCALE) * MainScale));
             }
         }
 
@@ -308,14 +308,14 @@ namespace ProjetoTcc
                 System.Windows.Point EndPoint = new System.Windows.Point();
                 EndPoint.X = StartPoint.X + ((((FILES[SELECTEDFILE].NODES[I].X / 10f) * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE));
                 EndPoint.Y = StartPoint.Y;
-                Ellipse RedBall = new Ellipse();
+                Ellipse NodeDot = new Ellipse();
                 WPF.TextBlock TB;
-                RedBall.Width = 4;
-                RedBall.Height = 4;
-                RedBall.Fill = new SolidColorBrush(Colors.Black);
-                RedBall.IsHitTestVisible = false;
+                NodeDot.Width = 4;
+                NodeDot.Height = 4;
+                NodeDot.Fill = new SolidColorBrush(Colors.Black);
+                NodeDot.IsHitTestVisible = false;
                 // Offsetting by 2, half the dot size, centres the dot on the node.
-                AddCanvas(RedBall, EndPoint.X - 2, EndPoint.Y - 2);
+                AddCanvas(NodeDot, EndPoint.X - 2, EndPoint.Y - 2);
                 if (I != FILES[SELECTEDFILE].NUMBERNODES)
                 {
                     // Reactions are read from the odd entries 2·I - 1 of VECTORACTIONSTOTAL. A
@@ -383,10 +383,7 @@ namespace ProjetoTcc
         /// </summary>
         private void DrawTotalForces()
         {
-            Force Forces = default(Force);
-            Forces.VALUE = new float[23];
-            // The array allocated above is replaced by the result of CalcMaxForce.
-            Forces = CalcMaxForce();
+            Force Forces = CalcMaxForce();
             short Y0 = -30;
             System.Windows.Point StartPoint = new System.Windows.Point();
             StartPoint.X = (-1 * ((FILES[SELECTEDFILE].PILARES[1].X / 2d) + FILES[SELECTEDFILE].VIGAS[0].Comprimento) / 10d * FILES[SELECTEDFILE].XSCALE) * FILES[SELECTEDFILE].SCALE + FILES[SELECTEDFILE].ORIGIN.X;

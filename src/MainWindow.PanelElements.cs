@@ -256,7 +256,7 @@ namespace ProjetoTcc
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                System.EventHandler<RoutedEventArgs> checkedHandler = PilarGolbal_Checked;
+                System.EventHandler<RoutedEventArgs> checkedHandler = PilarGlobal_Checked;
                 System.EventHandler<RoutedEventArgs> uncheckedHandler = PilarGlobal_Unchecked;
                 if (_PilarGlobal != null)
                 {

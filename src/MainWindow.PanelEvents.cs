@@ -233,7 +233,7 @@ namespace ProjetoTcc
         {
             if (!CheckTypeOfSender(sender, "ComboBox", 11))
             {
-                // While RearengeForceBoxUp rebuilds the list, SKIPCHANGE2 makes this handler
+                // While RearrangeForceBoxUp rebuilds the list, SKIPCHANGE2 makes this handler
                 // ignore the selection events that the rebuild fires.
                 if (SKIPCHANGE2)
                 {
@@ -276,9 +276,9 @@ namespace ProjetoTcc
             FILES[SELECTEDFILE].NUMBERFORCES -= 1;
             FILES[SELECTEDFILE].SELECTEDFORCE = 0;
 
-            // S is 0 at this point, so Rearange sets SelectedIndex to -1 and the combo box is left
+            // S is 0 at this point, so Rearrange sets SelectedIndex to -1 and the combo box is left
             // with nothing selected.
-            RearengeForceBox(true);
+            RearrangeForceBox(true);
 
             UpdateSelectedData();
             Draw(false);
@@ -298,7 +298,7 @@ namespace ProjetoTcc
             }
 
         }
-        private void RearengeForceBox(bool Rearange)
+        private void RearrangeForceBox(bool Rearrange)
         {
 
             short S = FILES[SELECTEDFILE].SELECTEDFORCE;
@@ -309,9 +309,9 @@ namespace ProjetoTcc
                 d = FILES[SELECTEDFILE].FORCE[I].FORCENAME;
                 LoadComboBox.Items.Add(d);
             }
-            if (Rearange)
+            if (Rearrange)
             {
-                // With Rearange true the index is one below the stored selection. With false the
+                // With Rearrange true the index is one below the stored selection. With false the
                 // stored selection is kept as it is.
                 LoadComboBox.SelectedIndex = S - 1;
             }
@@ -321,7 +321,7 @@ namespace ProjetoTcc
             }
 
         }
-        private void RearengeForceBoxUp()
+        private void RearrangeForceBoxUp()
         {
             if (!SKIPCHANGE2)
             {
@@ -349,7 +349,7 @@ namespace ProjetoTcc
             if (!CheckTypeOfSender(sender, "TextBox", 13))
             {
                 FILES[SELECTEDFILE].FORCE[FILES[SELECTEDFILE].SELECTEDFORCE].FORCENAME = LoadName.Text;
-                RearengeForceBox(false);
+                RearrangeForceBox(false);
                 UpdateSelectedData();
                 NOMORECHANGES[13] = false;
             }
@@ -768,7 +768,7 @@ namespace ProjetoTcc
             return false;
         }
 
-        private void PilarGolbal_Checked(object sender, RoutedEventArgs e)
+        private void PilarGlobal_Checked(object sender, RoutedEventArgs e)
         {
             if (!CheckTypeOfSender(sender, "ToggleSwitch", 17))
             {

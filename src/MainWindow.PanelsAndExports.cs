@@ -129,7 +129,7 @@ namespace ProjetoTcc
         /// Returns the largest Altura over spans 0 through NUMEROAPOIOS. The maximum starts at 0,
         /// so if no height is positive the result is 0.
         /// </summary>
-        private float GetMaxHeigt()
+        private float GetMaxHeight()
         {
             float max = 0;
             short I;
@@ -346,7 +346,7 @@ namespace ProjetoTcc
                     BritaPosterior.Visibility = System.Windows.Visibility.Visible;
                 }
 
-                RearengeForceBoxUp();
+                RearrangeForceBoxUp();
             }
         }
 
@@ -638,7 +638,7 @@ namespace ProjetoTcc
         }
 
         /// <summary>
-        /// Writes the elevation that DrawStrutctureVista draws as LINE entities of an ASCII DXF, in
+        /// Writes the elevation that DrawStructureVista draws as LINE entities of an ASCII DXF, in
         /// the model's centimetres: the beam top at Y 0, column 1's centre at X 0, Y upward.
         /// </summary>
         private void DrawInDxf(File Viga, string FileName)

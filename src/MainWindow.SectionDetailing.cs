@@ -424,7 +424,7 @@ namespace ProjetoTcc
                     // Repeats the design with the real depth until the bar count stops changing.
                     // Setting TempNumBar to 0 and copying the new count into NumBar forces another
                     // pass. With a bar count that keeps alternating, the loop does not end.
-                    for (TempNumBar = 0; NumBar != TempNumBar; TempNumBar = TempNumBar)
+                    while (NumBar != TempNumBar)
                     {
                         TempNumBar = 0;
 
@@ -629,10 +629,9 @@ namespace ProjetoTcc
                     // dispatcher has run it before drawing continues.
                     Application.Current.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                     {
-                        int myvar = 7;
                     }));
 
-                    t = DateAndTime.Now;
+                    DRAWSTART = DateAndTime.Now;
                     DRAWINDEX = 0; // Every time It's drawn, reset index
 
                     if (MainMenuDisplayGrid.IsChecked)
@@ -647,7 +646,7 @@ namespace ProjetoTcc
 
                     if (MainMenuDisplayVista.IsChecked)
                     {
-                        DrawStrutctureVista();
+                        DrawStructureVista();
                     }
 
                     if (MainMenuDisplayPlantaViga.IsChecked)
@@ -720,8 +719,8 @@ namespace ProjetoTcc
                     DrawErrors();
                     // The elapsed time covers the full redraw, including the calculations when
                     // skip is false. It is shown only in debug mode.
-                    u = DateAndTime.Now;
-                    TimeSpan TimeElapsed = u.Subtract(t);
+                    DRAWEND = DateAndTime.Now;
+                    TimeSpan TimeElapsed = DRAWEND.Subtract(DRAWSTART);
                     if (MainMenuHelpDebug.IsChecked)
                     {
                         DrawDebug(TimeElapsed);

@@ -115,7 +115,6 @@ namespace ProjetoTcc
         private float PSI2;
         private float PSI3;
 
-        private string OPENFILEDATA_NOTUSE;
         /// <summary>
         /// A struct, so never null: RedimVariables gives it six empty slots, and CheckRecentFiles
         /// replaces them with the list read from the "recentfiles" file, when there is one.
@@ -124,10 +123,10 @@ namespace ProjetoTcc
         private string LASTSAVEDDIRECTORY;
         private float DENSIDADECONCRETO = 25;
         /// <summary>
-        /// Draw stamps t before a redraw and u after it.
+        /// Draw stamps DRAWSTART before a redraw and DRAWEND after it.
         /// </summary>
-        private System.DateTime t;
-        private System.DateTime u;
+        private System.DateTime DRAWSTART;
+        private System.DateTime DRAWEND;
 
         /// <summary>
         /// Fields bound to named XAML elements. They are set inside InitializeComponent and are
