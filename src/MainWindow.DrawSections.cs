@@ -89,17 +89,17 @@ namespace ProjetoTcc
                     Line3.Stroke = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
                     AddCanvas(Line3, 0, 0);
                     // Right edge of the outline.
-                    Line LineARROW = new Line();
+                    Line LineRight = new Line();
 
-                    LineARROW.X1 = Point1ST.X + FILES[SELECTEDFILE].VIGAS[1].Largura / 10.0 * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
-                    LineARROW.Y1 = Point1ST.Y;
-                    LineARROW.X2 = Point1ST.X + FILES[SELECTEDFILE].VIGAS[1].Largura / 10.0 * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
-                    LineARROW.Y2 = Point1ST.Y + FILES[SELECTEDFILE].VIGAS[1].Altura / 10.0 * FILES[SELECTEDFILE].YSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
-                    LineARROW.StrokeThickness = 2;
-                    LineARROW.IsHitTestVisible = false;
+                    LineRight.X1 = Point1ST.X + FILES[SELECTEDFILE].VIGAS[1].Largura / 10.0 * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
+                    LineRight.Y1 = Point1ST.Y;
+                    LineRight.X2 = Point1ST.X + FILES[SELECTEDFILE].VIGAS[1].Largura / 10.0 * FILES[SELECTEDFILE].XSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
+                    LineRight.Y2 = Point1ST.Y + FILES[SELECTEDFILE].VIGAS[1].Altura / 10.0 * FILES[SELECTEDFILE].YSCALE * FILES[SELECTEDFILE].SCALE * auxScale;
+                    LineRight.StrokeThickness = 2;
+                    LineRight.IsHitTestVisible = false;
 
-                    LineARROW.Stroke = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
-                    AddCanvas(LineARROW, 0, 0);
+                    LineRight.Stroke = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
+                    AddCanvas(LineRight, 0, 0);
 
                     // The stirrup is drawn from the top-left corner, while bars, areas and skin
                     // bars below are given the bottom-left corner (Y plus the height).

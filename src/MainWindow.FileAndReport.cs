@@ -557,33 +557,33 @@ namespace ProjetoTcc {
             }
         }
 	    private void ChangeYVaoGlobal() {
-            float Mim = 1000;
+            float MinWidth = 1000;
             checked {
                 for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
-                    Mim = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), Mim);
+                    MinWidth = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), MinWidth);
                 }
-                if (YVao.Value > Mim) {
-                    YVao.Value = Mim;
+                if (YVao.Value > MinWidth) {
+                    YVao.Value = MinWidth;
                 }
-                else { Mim = (float)YVao.Value; }
+                else { MinWidth = (float)YVao.Value; }
                 for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
-                    FILES[SELECTEDFILE].VIGAS[I].Largura = Mim;
+                    FILES[SELECTEDFILE].VIGAS[I].Largura = MinWidth;
                 }
             }
         }
 	    private void ChangeYVaoGlobalPilar() {
-            float Mim = 1000;
+            float MinWidth = 1000;
             checked {
                 for (short I = 1; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
-                    Mim = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), Mim);
+                    MinWidth = (float)System.Math.Min(FILES[SELECTEDFILE].PILARES[I].Y - 2d * System.Math.Abs(FILES[SELECTEDFILE].PILARES[I].Desl), MinWidth);
                 }
-                if (YVao.Value > Mim) {
-                    YVao.Value = Mim;
+                if (YVao.Value > MinWidth) {
+                    YVao.Value = MinWidth;
                 }
-                else { Mim = (float)YVao.Value; }
+                else { MinWidth = (float)YVao.Value; }
                 for (short I = 0; I <= FILES[SELECTEDFILE].NUMEROAPOIOS; I++) {
-                    if (FILES[SELECTEDFILE].VIGAS[I].Largura > Mim) {
-                        FILES[SELECTEDFILE].VIGAS[I].Largura = Mim;
+                    if (FILES[SELECTEDFILE].VIGAS[I].Largura > MinWidth) {
+                        FILES[SELECTEDFILE].VIGAS[I].Largura = MinWidth;
                     }
                 }
             }

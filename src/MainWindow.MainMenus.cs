@@ -44,9 +44,9 @@ namespace ProjetoTcc
                         // Scans the already-open files from the highest index down. The count was
                         // incremented above, so this also reads the new, still-empty slot at
                         // FILES[OPENFILES].
-                        for (short index5 = (short)OPENFILES; index5 >= 1; index5 += unchecked((short)-1))
+                        for (short index = (short)OPENFILES; index >= 1; index--)
                         {
-                            if (Operators.CompareString(filename, FILES[index5].FILENAME, false) == 0)
+                            if (Operators.CompareString(filename, FILES[index].FILENAME, false) == 0)
                             {
                                 // The name is replaced by a marker so that the test below fails
                                 // and the outer loop moves on to the next number.
@@ -192,8 +192,6 @@ namespace ProjetoTcc
                 {
                     var savefile = new Microsoft.Win32.SaveFileDialog();
 
-                    string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-
                     savefile.Title = "Open File";
                     savefile.DefaultExt = ".viga";
                     savefile.Filter = "Viga Files (*.viga)|*.viga";
@@ -210,13 +208,12 @@ namespace ProjetoTcc
                         FILES[SELECTEDFILE].FILEFOLDER = savefile.FileName;
 
                         // Corrige-se o nome do arquivo
-                        string Extension = savefile.FileName.Substring(savefile.FileName.LastIndexOf("\\"));
+                        string NewFileName = savefile.FileName.Substring(savefile.FileName.LastIndexOf("\\"));
                         // LastIndexOf only finds a separator in a rooted path, which the dialog
                         // returns. For "C:\p\Beam.viga" the name becomes "Beam".
-                        string newpath = savefile.FileName.Replace(Extension, "");
-                        Extension = Extension.Replace(@"\", "");
-                        Extension = Extension.Replace(".viga", "");
-                        FILES[SELECTEDFILE].FILENAME = Extension;
+                        NewFileName = NewFileName.Replace(@"\", "");
+                        NewFileName = NewFileName.Replace(".viga", "");
+                        FILES[SELECTEDFILE].FILENAME = NewFileName;
                         RedisplayHeader();
                     }
                     else
@@ -250,8 +247,6 @@ namespace ProjetoTcc
             {
                 var savefile = new Microsoft.Win32.SaveFileDialog();
 
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-
                 savefile.Title = "Open File";
                 savefile.DefaultExt = ".viga";
                 savefile.Filter = "Viga Files (*.viga)|*.viga";
@@ -268,11 +263,10 @@ namespace ProjetoTcc
                     FILES[SELECTEDFILE].FILEFOLDER = savefile.FileName;
 
                     // Corrige-se o nome do arquivo
-                    string Extension = savefile.FileName.Substring(savefile.FileName.LastIndexOf("\\"));
-                    string newpath = savefile.FileName.Replace(Extension, "");
-                    Extension = Extension.Replace(@"\", "");
-                    Extension = Extension.Replace(".viga", "");
-                    FILES[SELECTEDFILE].FILENAME = Extension;
+                    string NewFileName = savefile.FileName.Substring(savefile.FileName.LastIndexOf("\\"));
+                    NewFileName = NewFileName.Replace(@"\", "");
+                    NewFileName = NewFileName.Replace(".viga", "");
+                    FILES[SELECTEDFILE].FILENAME = NewFileName;
                     RedisplayHeader();
 
                     // Salva-se o conteúdo do arquivo

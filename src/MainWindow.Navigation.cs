@@ -6,7 +6,6 @@ namespace ProjetoTcc {
     using MahApps.Metro.Controls;
     using MahApps.Metro.Controls.Dialogs;
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -65,9 +64,8 @@ namespace ProjetoTcc {
             // With no file open, FILES has no valid selected entry to read or move.
             if ((this.OPENFILES != 0))
             {
-                short num = checked((short)this.OPENFILES);
                 // FILES is 1-based. The last entry with SELECTED set wins.
-                for (short i = 1; (i <= num); i = checked((short)(i + 1)))
+                for (short i = 1; (i <= this.OPENFILES); i = checked((short)(i + 1)))
                 {
                     if (this.FILES[i].SELECTED)
                     {
@@ -110,8 +108,7 @@ namespace ProjetoTcc {
         {
             if ((this.OPENFILES != 0))
             {
-                short num = checked((short)this.OPENFILES);
-                for (short i = 1; (i <= num); i = checked((short)(i + 1)))
+                for (short i = 1; (i <= this.OPENFILES); i = checked((short)(i + 1)))
                 {
                     if (this.FILES[i].SELECTED)
                     {
@@ -169,12 +166,10 @@ namespace ProjetoTcc {
             {
                 // The closing position is saved before SELECTEDFILE is adjusted below, because the
                 // later checks compare against it.
-                short num = checked((short)this.SELECTEDFILE);
-                short num2 = checked((short)(num + 1));
-                short num3 = checked((short)this.OPENFILES);
+                short closingFile = this.SELECTEDFILE;
                 // Copies field by field, in ascending order, so each entry is read before it is
                 // overwritten. Starting from the top would copy one entry into every slot.
-                for (short i = num2; (i <= num3); i = checked((short)(i + 1)))
+                for (short i = checked((short)(closingFile + 1)); (i <= this.OPENFILES); i = checked((short)(i + 1)))
                 {
                     this.FILES[checked((i - 1))].FILENAME = this.FILES[i].FILENAME;
                     this.FILES[checked((i - 1))].FILEFOLDER = this.FILES[i].FILEFOLDER;
@@ -286,11 +281,11 @@ namespace ProjetoTcc {
                 // Closing the selected file selects the one before it. Closing a file before the
                 // selection moves the selection down one, so it keeps pointing at the same
                 // project.
-                if ((num == this.SELECTEDFILE))
+                if ((closingFile == this.SELECTEDFILE))
                 {
                     this.SELECTEDFILE = checked((short)(this.SELECTEDFILE - 1));
                 }
-                if ((num < this.SELECTEDFILE))
+                if ((closingFile < this.SELECTEDFILE))
                 {
                     this.SELECTEDFILE = checked((short)(this.SELECTEDFILE - 1));
                 }
@@ -342,52 +337,50 @@ namespace ProjetoTcc {
             // Clicking the close button may already have changed the selection, so the selection
             // from before the click is restored first.
             this.SELECTEDFILE = this.OLDSELECTEDFILE;
-            short num = default(short);
+            short closingFile = default(short);
             object closingTabItem = e.ClosingTabItem;
             if (closingTabItem == this.File1)
             {
-                num = 1;
+                closingFile = 1;
             }
             else if (closingTabItem == this.File2)
             {
-                num = 2;
+                closingFile = 2;
             }
             else if (closingTabItem == this.File3)
             {
-                num = 3;
+                closingFile = 3;
             }
             else if (closingTabItem == this.File4)
             {
-                num = 4;
+                closingFile = 4;
             }
             else if (closingTabItem == this.File5)
             {
-                num = 5;
+                closingFile = 5;
             }
             else if (closingTabItem == this.File6)
             {
-                num = 6;
+                closingFile = 6;
             }
             else if (closingTabItem == this.File7)
             {
-                num = 7;
+                closingFile = 7;
             }
             else if (closingTabItem == this.File8)
             {
-                num = 8;
+                closingFile = 8;
             }
             else if (closingTabItem == this.File9)
             {
-                num = 9;
+                closingFile = 9;
             }
             else if (closingTabItem == this.File10)
             {
-                num = 10;
+                closingFile = 10;
             }
-            // If no header matched, num stays 0 and the shift starts from entry 1.
-            short num2 = checked((short)(num + 1));
-            short num3 = checked((short)this.OPENFILES);
-            for (short i = num2; (i <= num3); i = checked((short)(i + 1)))
+            // If no header matched, closingFile stays 0 and the shift starts from entry 1.
+            for (short i = checked((short)(closingFile + 1)); (i <= this.OPENFILES); i = checked((short)(i + 1)))
             {
                 this.FILES[checked((i - 1))].FILENAME = this.FILES[i].FILENAME;
                 this.FILES[checked((i - 1))].FILEFOLDER = this.FILES[i].FILEFOLDER;
@@ -485,11 +478,11 @@ namespace ProjetoTcc {
                     this.File10.Visibility = Visibility.Hidden;
                     break;
             }
-            if ((num == this.SELECTEDFILE))
+            if ((closingFile == this.SELECTEDFILE))
             {
                 this.SELECTEDFILE = checked((short)(this.SELECTEDFILE - 1));
             }
-            if ((num < this.SELECTEDFILE))
+            if ((closingFile < this.SELECTEDFILE))
             {
                 this.SELECTEDFILE = checked((short)(this.SELECTEDFILE - 1));
             }
@@ -523,7 +516,7 @@ namespace ProjetoTcc {
         {
             // The sender check makes this handler skip changes that the code itself started. The
             // flag is cleared after a change made by the user.
-            if (!this.CheckTypeOfSender(RuntimeHelpers.GetObjectValue(sender), "TabControl", 1))
+            if (!this.CheckTypeOfSender(sender, "TabControl", 1))
             {
                 this.ChangeSelectedFile(checked((short)(this.MainTabControl.SelectedIndex + 1)));
                 this.NOMORECHANGES[1] = false;
@@ -557,34 +550,34 @@ namespace ProjetoTcc {
                 {
                     largura = 20;
                 }
-                short num = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
-                // NUMEROAPOIOS is increased first, so num becomes the index of the new support.
-                this.FILES[this.SELECTEDFILE].NUMEROAPOIOS = checked((num + 1));
-                num = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
+                short apoio = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
+                // NUMEROAPOIOS is increased first, so apoio becomes the index of the new support.
+                this.FILES[this.SELECTEDFILE].NUMEROAPOIOS = checked((apoio + 1));
+                apoio = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
                 // With the global column option checked, the new column copies column 1. Otherwise
                 // it gets 20 by 20, no offset and Cont false.
                 if (this.PilarGlobal.IsChecked.GetValueOrDefault())
                 {
-                    this.FILES[this.SELECTEDFILE].PILARES[num].X = this.FILES[this.SELECTEDFILE].PILARES[1].X;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Y = this.FILES[this.SELECTEDFILE].PILARES[1].Y;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Desl = this.FILES[this.SELECTEDFILE].PILARES[1].Desl;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Cont = this.FILES[this.SELECTEDFILE].PILARES[1].Cont;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].X = this.FILES[this.SELECTEDFILE].PILARES[1].X;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Y = this.FILES[this.SELECTEDFILE].PILARES[1].Y;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Desl = this.FILES[this.SELECTEDFILE].PILARES[1].Desl;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Cont = this.FILES[this.SELECTEDFILE].PILARES[1].Cont;
                 }
                 else
                 {
-                    this.FILES[this.SELECTEDFILE].PILARES[num].X = 20;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Y = 20;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Desl = 0;
-                    this.FILES[this.SELECTEDFILE].PILARES[num].Cont = false;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].X = 20;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Y = 20;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Desl = 0;
+                    this.FILES[this.SELECTEDFILE].PILARES[apoio].Cont = false;
                 }
-                // The span ending at the new support gets length 200. Span num after it is given
+                // The span ending at the new support gets length 200. Span apoio after it is given
                 // length 0, so the slot past the last support carries sizes but no length.
-                this.FILES[this.SELECTEDFILE].VIGAS[checked((num - 1))].Altura = altura;
-                this.FILES[this.SELECTEDFILE].VIGAS[checked((num - 1))].Largura = largura;
-                this.FILES[this.SELECTEDFILE].VIGAS[checked((num - 1))].Comprimento = 200;
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Altura = altura;
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Largura = largura;
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Comprimento = 0;
+                this.FILES[this.SELECTEDFILE].VIGAS[checked((apoio - 1))].Altura = altura;
+                this.FILES[this.SELECTEDFILE].VIGAS[checked((apoio - 1))].Largura = largura;
+                this.FILES[this.SELECTEDFILE].VIGAS[checked((apoio - 1))].Comprimento = 200;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Altura = altura;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Largura = largura;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Comprimento = 0;
                 this.VigaTabItemNumApoio.Text = Conversions.ToString(this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
                 this.CalcSelfWeightValue();
                 this.UpdateSelectedData();
@@ -619,22 +612,22 @@ namespace ProjetoTcc {
                 {
                     largura = 20;
                 }
-                short num = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
-                this.FILES[this.SELECTEDFILE].NUMEROAPOIOS = checked((num - 1));
-                num = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
-                // After the decrement, span num is past the last support and is reset to the
+                short apoio = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
+                this.FILES[this.SELECTEDFILE].NUMEROAPOIOS = checked((apoio - 1));
+                apoio = checked((short)this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
+                // After the decrement, span apoio is past the last support and is reset to the
                 // trailing form: length 0 with the current sizes.
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Altura = altura;
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Largura = largura;
-                this.FILES[this.SELECTEDFILE].VIGAS[num].Comprimento = 0;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Altura = altura;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Largura = largura;
+                this.FILES[this.SELECTEDFILE].VIGAS[apoio].Comprimento = 0;
                 this.VigaTabItemNumApoio.Text = Conversions.ToString(this.FILES[this.SELECTEDFILE].NUMEROAPOIOS);
                 // Selections that pointed past the removed support are pulled back by one, so they
                 // stay inside the shorter beam.
-                if ((num < this.FILES[this.SELECTEDFILE].SELECTEDPILAR))
+                if ((apoio < this.FILES[this.SELECTEDFILE].SELECTEDPILAR))
                 {
                     this.FILES[this.SELECTEDFILE].SELECTEDPILAR = checked((short)(this.FILES[this.SELECTEDFILE].SELECTEDPILAR - 1));
                 }
-                if ((num < this.FILES[this.SELECTEDFILE].SELECTEDVAO))
+                if ((apoio < this.FILES[this.SELECTEDFILE].SELECTEDVAO))
                 {
                     this.FILES[this.SELECTEDFILE].SELECTEDVAO = checked((short)(this.FILES[this.SELECTEDFILE].SELECTEDVAO - 1));
                 }
@@ -704,24 +697,10 @@ namespace ProjetoTcc {
         /// </summary>
         private void GridScaleX_ValueChanged(object sender, RoutedPropertyChangedEventArgs<Nullable<double>> e)
         {
-            if (!CheckTypeOfSender(RuntimeHelpers.GetObjectValue(sender), "Numeric", 2))
+            if (!CheckTypeOfSender(sender, "Numeric", 2))
             {
-                bool? hasvalue;
-                double? nullable = this.GridScaleX.Value;
-                if (!nullable.HasValue)
-                {
-                    bool? nullable2 = default(bool?);
-                    hasvalue = nullable2;
-                }
-                else
-                {
-                    hasvalue = new bool?((nullable.GetValueOrDefault() <= 0));
-                }
-                bool? flag = hasvalue;
-                nullable = this.GridScaleX.Value;
                 // An empty value counts the same as a value of 0 or less.
-                flag = !nullable.HasValue ? new bool?(true) : flag;
-                if (flag.GetValueOrDefault())
+                if (!this.GridScaleX.Value.HasValue || this.GridScaleX.Value <= 0)
                 {
                     // The change flag is cleared on both paths, so a rejected value does not block
                     // later edits.
@@ -742,23 +721,9 @@ namespace ProjetoTcc {
         /// </summary>
         private void GridScaleY_ValueChanged(object sender, RoutedPropertyChangedEventArgs<Nullable<double>> e)
         {
-            if (!CheckTypeOfSender(RuntimeHelpers.GetObjectValue(sender), "Numeric", 3))
+            if (!CheckTypeOfSender(sender, "Numeric", 3))
             {
-                bool? hasvalue;
-                double? nullable = this.GridScaleY.Value;
-                if (!nullable.HasValue)
-                {
-                    bool? nullable2 = default(bool?);
-                    hasvalue = nullable2;
-                }
-                else
-                {
-                    hasvalue = new bool?((nullable.GetValueOrDefault() <= 0));
-                }
-                bool? flag = hasvalue;
-                nullable = this.GridScaleY.Value;
-                flag = !nullable.HasValue ? new bool?(true) : flag;
-                if (flag.GetValueOrDefault())
+                if (!this.GridScaleY.Value.HasValue || this.GridScaleY.Value <= 0)
                 {
                     this.NOMORECHANGES[3] = false;
                 }

@@ -303,11 +303,9 @@ namespace ProjetoTcc
 
             short S = FILES[SELECTEDFILE].SELECTEDFORCE;
             LoadComboBox.Items.Clear();
-            object d = new object();
             for (int I = 0; I <= FILES[SELECTEDFILE].NUMBERFORCES; I++)
             {
-                d = FILES[SELECTEDFILE].FORCE[I].FORCENAME;
-                LoadComboBox.Items.Add(d);
+                LoadComboBox.Items.Add(FILES[SELECTEDFILE].FORCE[I].FORCENAME);
             }
             if (Rearrange)
             {
@@ -329,11 +327,9 @@ namespace ProjetoTcc
                 // only after SelectedIndex has been restored.
                 SKIPCHANGE2 = true;
                 LoadComboBox.Items.Clear();
-                object d = new object();
                 for (int I = 0; I <= FILES[SELECTEDFILE].NUMBERFORCES; I++)
                 {
-                    d = FILES[SELECTEDFILE].FORCE[I].FORCENAME;
-                    LoadComboBox.Items.Add(d);
+                    LoadComboBox.Items.Add(FILES[SELECTEDFILE].FORCE[I].FORCENAME);
                 }
                 LoadComboBox.SelectedIndex = FILES[SELECTEDFILE].SELECTEDFORCE;
                 SKIPCHANGE2 = false;
@@ -699,8 +695,7 @@ namespace ProjetoTcc
 
                 case "Numeric":
                     {
-                        NumericUpDown X = new NumericUpDown();
-                        X = (NumericUpDown)sender;
+                        NumericUpDown X = (NumericUpDown)sender;
                         // A value pushed in from code, for example by UpdateSelectedData, reaches
                         // this point without focus or capture and is dropped. Only edits made by
                         // the user get through.
@@ -713,8 +708,7 @@ namespace ProjetoTcc
 
                 case "TextBox":
                     {
-                        TextBox X = new TextBox();
-                        X = (TextBox)sender;
+                        TextBox X = (TextBox)sender;
                         if (!(X.IsMouseCaptureWithin || X.IsKeyboardFocusWithin))
                         {
                             return true;
@@ -724,8 +718,7 @@ namespace ProjetoTcc
 
                 case "ComboBox":
                     {
-                        ComboBox X = new ComboBox();
-                        X = (ComboBox)sender;
+                        ComboBox X = (ComboBox)sender;
                         if (!(X.IsMouseCaptureWithin || X.IsKeyboardFocusWithin))
                         {
                             return true;
@@ -735,8 +728,7 @@ namespace ProjetoTcc
 
                 case "TabControl":
                     {
-                        MetroAnimatedTabControl X = new MetroAnimatedTabControl();
-                        X = (MetroAnimatedTabControl)sender;
+                        MetroAnimatedTabControl X = (MetroAnimatedTabControl)sender;
                         if (!(X.IsMouseOver || X.IsKeyboardFocusWithin))
                         {
                             return true;
@@ -746,8 +738,7 @@ namespace ProjetoTcc
 
                 case "ToggleSwitch":
                     {
-                        ToggleSwitch X = new ToggleSwitch();
-                        X = (ToggleSwitch)sender;
+                        ToggleSwitch X = (ToggleSwitch)sender;
                         if (!(X.IsMouseOver || X.IsKeyboardFocusWithin))
                         {
                             return true;

@@ -361,8 +361,7 @@ namespace ProjetoTcc
             GridDadosViga.Visibility = System.Windows.Visibility.Hidden;
             GridCarregamento.Visibility = System.Windows.Visibility.Hidden;
             GridMaterial.Visibility = System.Windows.Visibility.Hidden;
-            short argI = I;
-            switch (argI)
+            switch (I)
             {
                 case 1:
                     {
@@ -391,7 +390,7 @@ namespace ProjetoTcc
 
         private void AddToRecentFiles(string FileName)
         {
-            string aux = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
+            string recentFilesPath = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
             int i = System.Array.IndexOf(RECENTFILES.FILEFOLDER, FileName);
             // Moves slots 0 to 4 down one place, working from the end, so slot 5's old entry is
             // dropped and slot 0 is free for the new path. A path already listed starts the
@@ -414,8 +413,8 @@ namespace ProjetoTcc
             settings.Formatting = Newtonsoft.Json.Formatting.Indented;
             string json = Newtonsoft.Json.JsonConvert.SerializeObject(RECENTFILES, settings);
             // File.Create creates the file or empties an existing one before the writer opens it.
-            System.IO.File.Create(aux).Close();
-            System.IO.StreamWriter archive = new System.IO.StreamWriter(aux);
+            System.IO.File.Create(recentFilesPath).Close();
+            System.IO.StreamWriter archive = new System.IO.StreamWriter(recentFilesPath);
             archive.Write(json);
             archive.Flush();
             archive.Close();
@@ -428,13 +427,13 @@ namespace ProjetoTcc
         /// </summary>
         private void CheckRecentFiles()
         {
-            string auxs;
-            string aux = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
+            string json;
+            string recentFilesPath = ProjetoTcc.My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
             try
             {
-                using (System.IO.StreamReader sr = new System.IO.StreamReader(aux))
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(recentFilesPath))
                 {
-                    auxs = sr.ReadToEnd();
+                    json = sr.ReadToEnd();
                 }
             }
             catch (System.Exception)
@@ -442,7 +441,7 @@ namespace ProjetoTcc
                 return;
             }
 
-            RECENTFILES = Newtonsoft.Json.JsonConvert.DeserializeObject<Recentfile>(auxs);
+            RECENTFILES = Newtonsoft.Json.JsonConvert.DeserializeObject<Recentfile>(json);
             short I;
             for (I = 0; (I <= 5); (I)++)
             {
@@ -450,49 +449,49 @@ namespace ProjetoTcc
                 {
                     // The label is the text after the last backslash. "D:\obras\viga.mbg" gives
                     // "\viga.mbg", and the Replace drops the leading backslash.
-                    string aux2 = RECENTFILES.FILEFOLDER[(int)I].Substring(RECENTFILES.FILEFOLDER[(int)I].LastIndexOf("\\"));
-                    aux2 = aux2.Replace("\\", "");
+                    string label = RECENTFILES.FILEFOLDER[(int)I].Substring(RECENTFILES.FILEFOLDER[(int)I].LastIndexOf("\\"));
+                    label = label.Replace("\\", "");
                     switch (I)
                     {
                         case 0:
                             {
                                 MainMenuFileRecent0.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent0.Header = aux2;
+                                MainMenuFileRecent0.Header = label;
                                 break;
                             }
 
                         case 1:
                             {
                                 MainMenuFileRecent1.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent1.Header = aux2;
+                                MainMenuFileRecent1.Header = label;
                                 break;
                             }
 
                         case 2:
                             {
                                 MainMenuFileRecent2.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent2.Header = aux2;
+                                MainMenuFileRecent2.Header = label;
                                 break;
                             }
 
                         case 3:
                             {
                                 MainMenuFileRecent3.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent3.Header = aux2;
+                                MainMenuFileRecent3.Header = label;
                                 break;
                             }
 
                         case 4:
                             {
                                 MainMenuFileRecent4.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent4.Header = aux2;
+                                MainMenuFileRecent4.Header = label;
                                 break;
                             }
 
                         case 5:
                             {
                                 MainMenuFileRecent5.Visibility = System.Windows.Visibility.Visible;
-                                MainMenuFileRecent5.Header = aux2;
+                                MainMenuFileRecent5.Header = label;
                                 break;
                             }
                     }
