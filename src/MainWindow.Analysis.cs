@@ -633,7 +633,7 @@ namespace ProjetoTcc
             return result;
         }
 
-        private object abcd_Function(float Section, float BarNumber, float BarDiameter, float bw)
+        private void abcd_Function(float Section, float BarNumber, float BarDiameter, float bw)
         {
             if (BarDiameter == 0f)
             {
@@ -658,8 +658,6 @@ namespace ProjetoTcc
             {
                 BARRASECTION[(int)Math.Round((double)Section)].d[(int)Math.Round((double)BarNumber)] = (float)(BARRASECTION[(int)Math.Round((double)Section)].Position[(int)Math.Round((double)BarNumber)].Y - 7.5 * (double)BarDiameter);
             }
-            object result = default(object);
-            return result;
         }
 
         /// <summary>

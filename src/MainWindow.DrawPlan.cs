@@ -379,12 +379,12 @@ namespace ProjetoTcc {
         /// <param name="Selected">Id of the drawing pilar</param>
         /// <param name="Width">Width of the pilar</param>
         /// <param name="Height">Height of the pilar</param>
-        private void DrawPilarPlantaHatch(object X, object Y, object Selected, object Width, object Height)
+        private void DrawPilarPlantaHatch(double X, double Y, int Selected, double Width, double Height)
         {
             //Creates a rectangle
             System.Windows.Shapes.Rectangle rectangulo = new System.Windows.Shapes.Rectangle();
-            rectangulo.Width = System.Convert.ToDouble(Width);
-            rectangulo.Height = System.Convert.ToDouble(Height);
+            rectangulo.Width = Width;
+            rectangulo.Height = Height;
             
             //Paint the rectangle with a translucent grey
             rectangulo.Fill = new System.Windows.Media.SolidColorBrush(
@@ -393,7 +393,7 @@ namespace ProjetoTcc {
             //Makes the rectangle non clickable
             rectangulo.IsHitTestVisible = false;
             //Adds the rectangle to the canvas
-            this.AddCanvas(rectangulo, System.Convert.ToDouble(X), System.Convert.ToDouble(Y));
+            this.AddCanvas(rectangulo, X, Y);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace ProjetoTcc
     /// </summary>
     public partial class MainWindow
     {
-        object Checkabcd_Function(float Section, float Size, float NumMaxEspaco, float bw, float BarDiameter, float ah, float av, float ClasseAgressividade, float h)
+        void Checkabcd_Function(float Section, float Size, float NumMaxEspaco, float bw, float BarDiameter, float ah, float av, float ClasseAgressividade, float h)
         {
             if (BarDiameter == 0)
             {
@@ -57,7 +57,6 @@ namespace ProjetoTcc
             // Upper bound for the vertical neighbour search, Size/NumMaxEspaco + 1 rounded. With 5
             // bars and 3 per layer this is round(2.67) = 3 steps.
             Num2 = Math.Round((Size / NumMaxEspaco) + 1);
-            object result = default;
 
             var Temp_b = 0.0; // ABSCISSA
             var Temp_c = 0.0; // ORDENATE
@@ -238,8 +237,6 @@ namespace ProjetoTcc
                     BARRASECTION[(int)Math.Round(Section)].c[(int)i] = h;
                 }
             }
-            // result is never assigned, so this always returns the default value (null).
-            return result;
         }
 
         /// <summary>
@@ -330,10 +327,10 @@ namespace ProjetoTcc
 
                     // First pass: sizes the steel with the minimum effective depth dmin, then lays
                     // out the bars to find the real depth.
-                    DMINSECTIONS[(int)section] = Dmin_Function((float)(Momento), Largura, (float)fck);
-                    KMDSECTIONS[(int)section] = KMD_Function((float)(Momento), Largura, DMINSECTIONS[(int)section], (float)fck);
-                    KXSECTIONS[(int)section] = KX_Function((float)fck, KMDSECTIONS[(int)section]);
-                    KZSECTIONS[(int)section] = KZ_Function((float)fck, KXSECTIONS[(int)section]);
+                    DMINSECTIONS[(int)section] = Dmin_Function(Momento, Largura, fck);
+                    KMDSECTIONS[(int)section] = KMD_Function(Momento, Largura, DMINSECTIONS[(int)section], fck);
+                    KXSECTIONS[(int)section] = KX_Function(fck, KMDSECTIONS[(int)section]);
+                    KZSECTIONS[(int)section] = KZ_Function(fck, KXSECTIONS[(int)section]);
                     ASSECTION[(int)section] = As_Function(Momento, KZSECTIONS[(int)section], DMINSECTIONS[(int)section], fyk);
                     var AsMin = AsMin_Function(Ro_Function(fck, fyk), Largura, Altura);
                     // The steel area is raised to the minimum area when it is below it. Going over
@@ -408,7 +405,7 @@ namespace ProjetoTcc
 
                     for (short i = 1, loopTo1 = (short)Math.Round(NumBar); i <= loopTo1; i++)
                     {
-                        WSECTION[(int)section] = Math.Max(wFissuracao_Function(Diametro_de_aco, (float)fyk, (float)fck, section, i, NumBar, Largura, Altura, DMINSECTIONS[(int)section], Momento), WSECTION[(int)section]);
+                        WSECTION[(int)section] = Math.Max(wFissuracao_Function(Diametro_de_aco, fyk, fck, section, i, NumBar, Largura, Altura, DMINSECTIONS[(int)section], Momento), WSECTION[(int)section]);
                     }
                     
                     var Ycg = Ycg_Function(BARRASECTION[(int)section]);
@@ -430,9 +427,9 @@ namespace ProjetoTcc
 
                         WSECTION[(int)section] = 0;
 
-                        KMDSECTIONS[(int)section] = KMD_Function((float)(Momento), Largura, DREALSECTIONS[(int)section], (float)fck);
-                        KXSECTIONS[(int)section] = KX_Function((float)fck, KMDSECTIONS[(int)section]);
-                        KZSECTIONS[(int)section] = KZ_Function((float)fck, KXSECTIONS[(int)section]);
+                        KMDSECTIONS[(int)section] = KMD_Function(Momento, Largura, DREALSECTIONS[(int)section], fck);
+                        KXSECTIONS[(int)section] = KX_Function(fck, KMDSECTIONS[(int)section]);
+                        KZSECTIONS[(int)section] = KZ_Function(fck, KXSECTIONS[(int)section]);
                         ASSECTION[(int)section] = As_Function(Momento, KZSECTIONS[(int)section], DREALSECTIONS[(int)section], fyk);
                         var AsMin2 = AsMin_Function(Ro_Function(fck, fyk), Largura, Altura);
                         if (AsMin2 > ASSECTION[(int)section])
@@ -485,7 +482,7 @@ namespace ProjetoTcc
 
                         for (short i = 1, loopTo3 = (short)Math.Round(TempNumBar); i <= loopTo3; i++)
                         {
-                            WSECTION[(int)section] = Math.Max(wFissuracao_Function(Diametro_de_aco, (float)fyk, (float)fck, section, i, NumBar, Largura, Altura, DREALSECTIONS[(int)section], Momento), WSECTION[(int)section]);
+                            WSECTION[(int)section] = Math.Max(wFissuracao_Function(Diametro_de_aco, fyk, fck, section, i, NumBar, Largura, Altura, DREALSECTIONS[(int)section], Momento), WSECTION[(int)section]);
                         }
 
                         Ycg = Ycg_Function(BARRASECTION[(int)section]);
@@ -517,13 +514,12 @@ namespace ProjetoTcc
             return;
         }
 
-        private object AsPele_Function(float bw, float h, float KX, float D, float Y, int section, int ClasseAgressividade, float BarDiameter)
+        private void AsPele_Function(float bw, float h, float KX, float D, float Y, int section, int ClasseAgressividade, float BarDiameter)
         {
             
             double ri;
             // Required skin-steel area per face is 0.1% of bw·h. For example, 20 × 70 gives 1.4.
             ri = 0.001 * bw * h; //cm
-            object result = default;
 
             // Area da barra de referência
             var AreaBarra = Math.PI * Math.Pow(DIAMETROESTRIBO / 100, 2) / 4; // Diametro presente nos holofotes, logo em cm, convertido para m, mas area está em m^2 em cm^2
@@ -613,7 +609,6 @@ namespace ProjetoTcc
                 // so bar n+1 lines up with bar 1.
                 BARRAPELESECTION[section].Position[(int)i].Y = (double)(Y + (i - NumBarras1) * Ysb);
             }
-            return result;
         }
 
         private void Draw(bool skip = false)
