@@ -116,27 +116,27 @@ namespace ProjetoTcc
         {
             System.IO.StreamWriter sw;
             string FilePath;
-            string a;
+            string json;
             if (OPENFILES == 0)
             {
                 return;
             }
-            var sf = new Microsoft.Win32.SaveFileDialog();
+            var saveDialog = new Microsoft.Win32.SaveFileDialog();
             // Set various saveFileDialog properties here
-            sf.Title = "Open File";
-            sf.DefaultExt = ".viga";
-            sf.Filter = "Viga Files (*.viga)|*.viga";
-            sf.FileName = FILES[SELECTEDFILE].FILENAME;
-            sf.ShowDialog();
+            saveDialog.Title = "Open File";
+            saveDialog.DefaultExt = ".viga";
+            saveDialog.Filter = "Viga Files (*.viga)|*.viga";
+            saveDialog.FileName = FILES[SELECTEDFILE].FILENAME;
+            saveDialog.ShowDialog();
             // The dialog is prefilled with FILENAME, so getting that same string back means the
             // name was not changed or the dialog was cancelled, and nothing is written.
-            if (Operators.CompareString(sf.FileName, FILES[SELECTEDFILE].FILENAME, false) == 0)
+            if (Operators.CompareString(saveDialog.FileName, FILES[SELECTEDFILE].FILENAME, false) == 0)
             {
                 return;
             }
             // FILEFOLDER holds the full path from the dialog and is what the duplicate check in
             // OpenFile compares against.
-            FILES[SELECTEDFILE].FILEFOLDER = sf.FileName;
+            FILES[SELECTEDFILE].FILEFOLDER = saveDialog.FileName;
             FilePath = FILES[SELECTEDFILE].FILEFOLDER;
             string FileName;
             // FILENAME keeps only the bare name. For example, "C:\obras\v1.viga" becomes
@@ -148,12 +148,12 @@ namespace ProjetoTcc
             // The header and FILENAME are updated before serializing, so the saved JSON carries
             // the new name.
             RedisplayHeader();
-            a = Newtonsoft.Json.JsonConvert.SerializeObject(FILES[SELECTEDFILE]);
+            json = Newtonsoft.Json.JsonConvert.SerializeObject(FILES[SELECTEDFILE]);
             sw = new System.IO.StreamWriter(FilePath);
 
             using (sw)
             {
-                await sw.WriteAsync(a);
+                await sw.WriteAsync(json);
             }
             AddToRecentFiles(FilePath);
 
@@ -167,7 +167,7 @@ namespace ProjetoTcc
             System.IO.StreamWriter sw;
             string path;
 
-            string a;
+            string json;
             // If f is already listed, the later entries shift up over it, so it is not listed
             // twice.
             for (short i = 0; i <= 4; i++)
@@ -189,13 +189,13 @@ namespace ProjetoTcc
                 RECENTFILES.FILEFOLDER[5 - i] = RECENTFILES.FILEFOLDER[4 - i];
             }
             RECENTFILES.FILEFOLDER[0] = f;
-            a = Newtonsoft.Json.JsonConvert.SerializeObject(RECENTFILES);
+            json = Newtonsoft.Json.JsonConvert.SerializeObject(RECENTFILES);
             path = My.MyWpfExtension.Application.Info.DirectoryPath + "\\recentfiles";
             sw = new System.IO.StreamWriter(path);
 
             using (sw)
             {
-                await sw.WriteAsync(a);
+                await sw.WriteAsync(json);
             }
 
             CheckRecentFiles();
@@ -222,16 +222,16 @@ namespace ProjetoTcc
                 }
             }
 
-            string a;
+            string json;
             try
             {
                 using (var reader = new System.IO.StreamReader(path))
                 {
-                    a = reader.ReadToEnd();
+                    json = reader.ReadToEnd();
                 }
                 // The open-file count only grows after reading and deserializing succeed, so a
                 // failed load leaves FILES and OPENFILES unchanged.
-                File loaded = Newtonsoft.Json.JsonConvert.DeserializeObject<File>(a);
+                File loaded = Newtonsoft.Json.JsonConvert.DeserializeObject<File>(json);
                 OPENFILES = OPENFILES + 1;
                 FILES[OPENFILES] = loaded;
                 FILES[OPENFILES].FILEFOLDER = path;
